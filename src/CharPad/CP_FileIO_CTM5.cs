@@ -1,5 +1,7 @@
 namespace CharPad {
     using System.IO;
+    using Nordevan;
+    using Nordevan.Chars;
 
     /// <summary>
     /// Reads and writes CTM version 5: a 20-byte header, char bitmaps, one attribute per char,
@@ -138,27 +140,28 @@ namespace CharPad {
                     proj.Map.Data[my, mx] += (uint)(fs.ReadByte() << 8);
                 }
             }
-            proj.MulticolourMode = multicolorMode;
-            for (int i = 0; i < 4; i++) {
-                proj.Colours[i] = by[4 + i];
-            }
+            proj.Settings.DisplayMode = multicolorMode ? DisplayModes.MCM : DisplayModes.HiRes;
+            proj.Settings.Colr_Bg1 = by[4];
+            proj.Settings.Colr_Bg2Mc1 = by[5];
+            proj.Settings.Colr_Bg3Mc2 = by[6];
+            proj.Settings.Colr_Chr = by[7];
             switch (by[8]) {
                 case 0:
-                proj.ColourMethod = VicColouringMethod.Global;
+                proj.Settings.ColouringMethod = ColouringMethods.PerMap;
                 break;
 
                 case 1:
-                proj.ColourMethod = VicColouringMethod.PerTile;
+                proj.Settings.ColouringMethod = ColouringMethods.PerTile;
                 break;
 
                 case 2:
-                proj.ColourMethod = VicColouringMethod.PerChar;
+                proj.Settings.ColouringMethod = ColouringMethods.PerChar;
                 break;
 
-                // Unknown method bytes fall back to Global, and since the length check did not
+                // Unknown method bytes fall back to PerMap, and since the length check did not
                 // count tile colours for them, none are read.
                 default:
-                proj.ColourMethod = VicColouringMethod.Global;
+                proj.Settings.ColouringMethod = ColouringMethods.PerMap;
                 break;
             }
             fs.Close();
@@ -192,18 +195,19 @@ namespace CharPad {
             }
             fs.Seek(0, SeekOrigin.Begin);
             // Runs before any byte is written, so the header counts and cells below describe the
-            // data after DataCorrectMax.
-            proj.DataCorrectMax();
+            // data after CorrectDataMax.
+            proj.CorrectDataMax();
             fs.WriteByte((byte)67);
             fs.WriteByte((byte)84);
             fs.WriteByte((byte)77);
             fs.WriteByte((byte)0x05);
-            for (int i = 0; i < 4; i++) {
-                fs.WriteByte(proj.Colours[i]);
-            }
+            fs.WriteByte(proj.Settings.Colr_Bg1);
+            fs.WriteByte(proj.Settings.Colr_Bg2Mc1);
+            fs.WriteByte(proj.Settings.Colr_Bg3Mc2);
+            fs.WriteByte(proj.Settings.Colr_Chr);
             // The enum's integer value is written as the method byte; Load maps 0, 1 and 2 back to
-            // Global, PerTile and PerChar.
-            fs.WriteByte((byte)(int)proj.ColourMethod);
+            // PerMap, PerTile and PerChar.
+            fs.WriteByte((byte)(int)proj.Settings.ColouringMethod);
             byte b;
             b = 0x00;
             // Bit 0 marks tiles present and bit 1 is set when AreDecompressed is true; in that
@@ -215,7 +219,7 @@ namespace CharPad {
                     b = (byte)(b + 0x02);
                 }
             }
-            if (proj.MulticolourMode) {
+            if (proj.Settings.DisplayMode == DisplayModes.MCM) {
                 b = (byte)(b + 0x04);
             }
             fs.WriteByte(b);
@@ -244,7 +248,7 @@ namespace CharPad {
                     fs.WriteByte(proj.Chars.Items[i].Data[j]);
                 }
             }
-            if (proj.ColourMethod != VicColouringMethod.PerChar) {
+            if (proj.Settings.ColouringMethod != ColouringMethods.PerChar) {
                 // This runs before the attributes are written, so the file holds reset colours; it
                 // also changes the chars in the project itself, not just the saved copy.
                 proj.Chars.ResetColours();
@@ -271,7 +275,7 @@ namespace CharPad {
                 }
                 // Tile colours are written only for PerTile, which is saved as method byte 1, the
                 // value Load checks for before counting and reading them.
-                if (proj.ColourMethod == VicColouringMethod.PerTile) {
+                if (proj.Settings.ColouringMethod == ColouringMethods.PerTile) {
                     for (int i = 0; i < tcount; i++) {
                         fs.WriteByte(proj.Tiles.Items[i].GetColour());
                     }

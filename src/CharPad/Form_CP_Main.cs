@@ -2624,7 +2624,7 @@ namespace CharPad
 		private void mnu_ActiveColourBg2Mc1_Click( object sender, System.EventArgs e ) 
 		{
 			if( Proj == null ) return;
-			if( Proj.Settings.DisplayMode == DisplayModes.StandardText ) return;
+			if( Proj.Settings.DisplayMode == DisplayModes.HiRes ) return;
 
 			Proj.Settings.ActiveColour = 1;
 			Proj.FormRequests.Rqst_UpdateAllForms = true;
@@ -2633,7 +2633,7 @@ namespace CharPad
 		private void mnu_ActiveColourBg3Mc2_Click( object sender, System.EventArgs e ) 
 		{
 			if( Proj == null ) return;
-			if( Proj.Settings.DisplayMode == DisplayModes.StandardText ) return;
+			if( Proj.Settings.DisplayMode == DisplayModes.HiRes ) return;
 
 			Proj.Settings.ActiveColour = 2;
 			Proj.FormRequests.Rqst_UpdateAllForms = true;

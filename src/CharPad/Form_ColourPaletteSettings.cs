@@ -6,6 +6,7 @@ using System.Drawing.Drawing2D;
 using System.Windows.Forms;
 using System.IO;
 using Nordevan;
+using Nordevan.Chars;
 namespace CharPad
 {
 	public class Form_ColourPaletteSettings : Form

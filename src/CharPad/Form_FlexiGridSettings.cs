@@ -3,6 +3,7 @@ namespace CharPad {
     using System.ComponentModel;
     using System.Drawing;
     using System.Windows.Forms;
+    using Nordevan.Chars;
 
     public class Form_FlexiGridSettings : Form {
         private CP_FlexiGrid Grid;

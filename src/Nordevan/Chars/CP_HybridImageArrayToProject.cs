@@ -1,4 +1,4 @@
-using SOLDENIA.CharPad;
+using Nordevan;
 
 namespace Nordevan.Chars {
 	public class CP_HybridImageArrayToProject {

@@ -59,7 +59,7 @@ namespace Nordevan.Chars {
                         I = palette.FindClosestColour(C);
                         lastC = C;
                     }
-                    Color newC = Color.FromArgb((int)palette.Items[I].GetValue());
+                    Color newC = Color.FromArgb((int)palette.Items[I].GetCompoundValue());
                     bmp.SetPixel(x, y, newC);
                 }
             }

@@ -28,7 +28,7 @@ namespace Nordevan.Chars
 
 			// Fixed colour scheme
 
-			if (proj.Settings.ColouringMethod == ColouringMethods.Fixed)
+			if (proj.Settings.ColouringMethod == ColouringMethods.PerMap)
 				// Foreground character colour is >7
 				if (proj.Settings.Colr_Chr > 7)
 					return true;
@@ -278,7 +278,7 @@ namespace Nordevan.Chars
 
 			// Fixed colour scheme
 
-			if (proj.Settings.ColouringMethod == ColouringMethods.Fixed)
+			if (proj.Settings.ColouringMethod == ColouringMethods.PerMap)
 				if (proj.Settings.Colr_Chr > 7)
 					return true;
 

@@ -1,6 +1,6 @@
 using System.Drawing;
 using System.Drawing.Imaging;
-using SOLDENIA.CharPad;
+using Nordevan;
 
 namespace Nordevan.Chars {
 	public class CP_Renderer {
@@ -66,7 +66,7 @@ namespace Nordevan.Chars {
 			//work out which colours to use
 			byte[] colrs=proj.Settings.GetPenColours();
 			//mc
-			if (proj.Settings.ColouringMethod==ColouringMethods.Global) {
+			if (proj.Settings.ColouringMethod==ColouringMethods.PerMap) {
 				// GetPenColours is used as a scratch array here, and slot 3 is written on every
 				// draw. This assumes it hands back a fresh copy each time.
 				colrs[3]=proj.Settings.Colr_Chr;
@@ -219,7 +219,7 @@ namespace Nordevan.Chars {
 							palette=paletteHighBright;
 						}
 						//mc
-						if (proj.Settings.ColouringMethod==ColouringMethods.Global) {
+						if (proj.Settings.ColouringMethod==ColouringMethods.PerMap) {
 							fgc=proj.Settings.Colr_Chr;
 						}
 						//fcc
@@ -430,7 +430,7 @@ namespace Nordevan.Chars {
 								byte mat=proj.Chars.Items[ch].Material;
 								//mc
 								byte cval;
-								if (proj.Settings.ColouringMethod==ColouringMethods.Global) {
+								if (proj.Settings.ColouringMethod==ColouringMethods.PerMap) {
 									cval=proj.Settings.Colr_Chr;
 								}
 								//fcc
@@ -636,7 +636,7 @@ namespace Nordevan.Chars {
 									byte mat=proj.Chars.Items[ch].Material;
 									//mc
 									byte colourValue;
-									if (proj.Settings.ColouringMethod==ColouringMethods.Global) {
+									if (proj.Settings.ColouringMethod==ColouringMethods.PerMap) {
 										colourValue=proj.Settings.Colr_Chr;
 									}
 									//fcc

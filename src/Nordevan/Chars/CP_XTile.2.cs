@@ -283,7 +283,7 @@ public bool ScrollLeft(CP_ProjectSettings settings)
   // In multicolour display, the scroll moves 2 bits so that bit pairs stay whole. Under per-char
   // colouring, a single multicolour char makes the whole tile scroll in pairs.
   if (settings.DisplayMode == DisplayModes.MCM) {
-    if (settings.ColouringMethod == ColouringMethods.PerGlobal && settings.Colr_Chr > 7) { shift = 2; }   // treat as mc
+    if (settings.ColouringMethod == ColouringMethods.PerMap && settings.Colr_Chr > 7) { shift = 2; }   // treat as mc
     if (settings.ColouringMethod == ColouringMethods.PerTile && Colour > 7) { shift = 2; }   // treat as mc
 
     if (settings.ColouringMethod == ColouringMethods.PerChar && ContainsMulticolourChar()) { shift = 2; }   // pixel colours
@@ -318,7 +318,7 @@ public bool ScrollRight(CP_ProjectSettings settings)
   // should this cell be treated as multicolour?
   int shift = 1;
   if (settings.DisplayMode == DisplayModes.MCM) {
-    if (settings.ColouringMethod == ColouringMethods.PerGlobal && settings.Colr_Chr > 7) { shift = 2; }   // treat as mc
+    if (settings.ColouringMethod == ColouringMethods.PerMap && settings.Colr_Chr > 7) { shift = 2; }   // treat as mc
     if (settings.ColouringMethod == ColouringMethods.PerTile && Colour > 7) { shift = 2; }   // treat as mc
     if (settings.ColouringMethod == ColouringMethods.PerChar && ContainsMulticolourChar()) { shift = 2; }  // pixel colours
   }
@@ -601,7 +601,7 @@ public bool CellIsMulticolour(int x, int y, CP_ProjectSettings settings)
   // Outside MCM, a cell is never multicolour. Within MCM, the colour source depends on the
   // colouring method. Values above 7 have bit 3 set, which marks multicolour.
   if (settings.DisplayMode == DisplayModes.MCM) {
-    if (settings.ColouringMethod == ColouringMethods.PerGlobal && settings.Colr_Chr > 7) { return true; }   // treat as mc
+    if (settings.ColouringMethod == ColouringMethods.PerMap && settings.Colr_Chr > 7) { return true; }   // treat as mc
     if (settings.ColouringMethod == ColouringMethods.PerTile && Colour > 7) { return true; }   // treat as mc
     if (settings.ColouringMethod == ColouringMethods.PerChar && Images[y,x].Colour > 7) { return true; }  // per character method
   }

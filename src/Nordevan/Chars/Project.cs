@@ -1122,13 +1122,13 @@ namespace Nordevan.Chars {
 			var TilesArea  = Tiles != null? Tiles.GetArea() : 0;
 
 			if(recolour) {
-				if(Settings.ColouringMethod == ColouringMethods.Overall && 
+				if(Settings.ColouringMethod == ColouringMethods.PerMap && 
 				newMethod == ColouringMethods.PerTile && Tiles != null) {
 					for(var n = 0; n < TilesCount; n++)
 						Tiles.Items[n].SetColour(Settings.Colr_Chr);
 				}
 
-				if(Settings.ColouringMethod == ColouringMethods.Overall && 
+				if(Settings.ColouringMethod == ColouringMethods.PerMap && 
 				newMethod == ColouringMethods.PerChar) {
 					for(var n = 0; n < CharsCount; n++)
 						Chars.Items[n].Colour = Settings.Colr_Chr;

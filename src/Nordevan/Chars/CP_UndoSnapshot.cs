@@ -1,4 +1,4 @@
-namespace CharPad
+namespace Nordevan.Chars
 {
 	/**
 		The Undo snapshot is simply a copy of whatever data needs
@@ -14,7 +14,7 @@ namespace CharPad
 		public CP_TileArray Tiles;
 
 		// Map.
-		public CP_Map Map;
+		public SOLDENIA_Map Map;
 
 		/// <summary>
 		/// A null project, or any null part of it, leaves that field null, so a snapshot can hold
