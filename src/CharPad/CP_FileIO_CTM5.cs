@@ -164,6 +164,7 @@ namespace CharPad {
                 proj.Settings.ColouringMethod = ColouringMethods.PerMap;
                 break;
             }
+            proj.FilePath = string.Copy(path);
             fs.Close();
             return proj;
         }

@@ -2608,7 +2608,7 @@ namespace CharPad
 			
 			// The active colour index is a slot number, not menu order: background 0, multi-colour
 			// 1 and 2, char 3, and 4 only under ECM. Multi-colour slots are refused in
-			// StandardText mode.
+			// hi-res mode.
 			Proj.Settings.ActiveColour = 0;
 			Proj.FormRequests.Rqst_UpdateAllForms = true;
 		}//end function

@@ -1303,7 +1303,7 @@ namespace CharPad
 			
 			// The manager's current values are copied into a separate palette. Edits made here
 			// only reach the manager through MakePalettes in UpdateForm.
-			Pal_ARGB_Base = new SOLDENIA_ColourPaletteARGB("Temp", coma.PaletteNormal.GetValues());
+			Pal_ARGB_Base = new SOLDENIA_ColourPaletteARGB(coma.PaletteColour_RegBright.GetCompoundValues(), "Temp");
 			Pal_HSL_Base = Pal_ARGB_Base.ToColourPaletteHSL();
 			Pal_YUV_Base = Pal_ARGB_Base.ToColourPaletteYUV();
 			
@@ -1311,10 +1311,10 @@ namespace CharPad
 			presets = new SOLDENIA_ColourPaletteARGB[4];
 			// The order of this array must match the combo box items added below, because
 			// btn_LoadPreset_Click indexes presets by SelectedIndex.
-			presets[0] = new SOLDENIA_ColourPaletteARGB("Default", SOLDENIA_ColourPalettePresetsARGB.Default);
-			presets[1] = new SOLDENIA_ColourPaletteARGB("Colodore", SOLDENIA_ColourPalettePresetsARGB.Colodore);
-			presets[2] = new SOLDENIA_ColourPaletteARGB("JamPal", SOLDENIA_ColourPalettePresetsARGB.JamPal);
-			presets[3] = new SOLDENIA_ColourPaletteARGB("Pepto", SOLDENIA_ColourPalettePresetsARGB.Pepto);
+			presets[0] = new SOLDENIA_ColourPaletteARGB(SOLDENIA_ColourPalettePresetsARGB.PeptoLight, "Default");
+			presets[1] = new SOLDENIA_ColourPaletteARGB(SOLDENIA_ColourPalettePresetsARGB.Colodore, "Colodore");
+			presets[2] = new SOLDENIA_ColourPaletteARGB(SOLDENIA_ColourPalettePresetsARGB.JamPal, "JamPal");
+			presets[3] = new SOLDENIA_ColourPaletteARGB(SOLDENIA_ColourPalettePresetsARGB.Pepto, "Pepto");
 			cbox_Presets.Items.Clear();
 			cbox_Presets.Items.Add(presets[0].Name);
 			cbox_Presets.Items.Add(presets[1].Name);
@@ -1394,10 +1394,10 @@ namespace CharPad
 			// This is set after PreventActions is released. That is acceptable because a change to
 			// the text box's Text fires no ValueChanged handler. The hex field is only read back
 			// on Enter in tbox_RGB_KeyPress.
-			tbox_RGB.Text = ((Pal_ARGB_Base.Items[Cc].GetValue())&0xFFFFFF).ToString("X6"); //Update RGB (#) hex field 
+			tbox_RGB.Text = ((Pal_ARGB_Base.Items[Cc].GetCompoundValue())&0xFFFFFF).ToString("X6"); //Update RGB (#) hex field 
 			
 			//Update FINAL palette with the base palette
-			Pal_ARGB_Final = new SOLDENIA_ColourPaletteARGB("Final", Pal_ARGB_Base.GetValues());
+			Pal_ARGB_Final = new SOLDENIA_ColourPaletteARGB(Pal_ARGB_Base.GetCompoundValues(), "Final");
 			//Modify colours according to filters
 			if (chk_ShowFiltered.Checked)
 			{
@@ -1423,10 +1423,10 @@ namespace CharPad
 			pbox_YUV_V.Refresh();
 			
 			//update *system* palette globally
-			if (Coma != null && Pal_ARGB_Final != null) Coma.MakePalettes( Pal_ARGB_Final.GetValues() );
+			if (Coma != null && Pal_ARGB_Final != null) Coma.MakePalettes( Pal_ARGB_Final.GetCompoundValues() );
 			// This asks the project to refresh its other forms with the palette just pushed to the
 			// manager.
-			Proj.Rqst_UpdateAllForms = true; //This automatically updates pbox_FormColours too
+			Proj.FormRequests.Rqst_UpdateAllForms = true; //This automatically updates pbox_FormColours too
 		}
 		private void pbox_Palette_Paint(object sender, PaintEventArgs e)
 		{
@@ -1475,7 +1475,7 @@ namespace CharPad
 			
 			// The palette is copied so that the greyscale preview only affects drawing and never
 			// changes Pal_ARGB_Final.
-			SOLDENIA_ColourPaletteARGB myPal = new SOLDENIA_ColourPaletteARGB("Temp",Pal_ARGB_Final.GetValues() );
+			SOLDENIA_ColourPaletteARGB myPal = new SOLDENIA_ColourPaletteARGB(Pal_ARGB_Final.GetCompoundValues(),"Temp" );
 			
 			if (chk_Greyscale.Checked) myPal.ToGrey();
 			
@@ -1497,7 +1497,7 @@ namespace CharPad
 				for (x=0;x<8;x++)
 				{
 					c = y*8+x;
-					myBrush.Color = Color.FromArgb( (Int32)(myPal.Items[IndexOrder[c]].GetValue()));
+					myBrush.Color = Color.FromArgb( (Int32)(myPal.Items[IndexOrder[c]].GetCompoundValue()));
 					e.Graphics.FillRectangle(myBrush,x*sizew,y*sizeh,sizew,sizeh);
 				}
 			}
@@ -1749,7 +1749,7 @@ namespace CharPad
 			for (x=0;x<pbox_HSL_H.Width;x++)
 			{
 				tempHSL.H = (int)((float)x*step);
-				myPen.Color = Color.FromArgb( (int)((tempHSL.ToColourARGB().GetValue())));
+				myPen.Color = Color.FromArgb( (int)((tempHSL.ToColourARGB().GetCompoundValue())));
 				
 				e.Graphics.DrawLine(myPen,x,0,x,pbox_HSL_H.Height);
 			}
@@ -1769,7 +1769,7 @@ namespace CharPad
 			for (x=0;x<pbox_HSL_S.Width;x++)
 			{
 				tempHSL.S = (int)((float)x*step);
-				myPen.Color = Color.FromArgb( (int)((tempHSL.ToColourARGB().GetValue())));
+				myPen.Color = Color.FromArgb( (int)((tempHSL.ToColourARGB().GetCompoundValue())));
 				
 				e.Graphics.DrawLine(myPen,x,0,x,pbox_HSL_S.Height);
 			}
@@ -1787,7 +1787,7 @@ namespace CharPad
 			for (x=0;x<pbox_HSL_L.Width;x++)
 			{
 				tempHSL.L = (int)((float)x*step);
-				myPen.Color = Color.FromArgb( (int)((tempHSL.ToColourARGB().GetValue())));
+				myPen.Color = Color.FromArgb( (int)((tempHSL.ToColourARGB().GetCompoundValue())));
 				
 				e.Graphics.DrawLine(myPen,x,0,x,pbox_HSL_L.Height);
 			}
@@ -1807,7 +1807,7 @@ namespace CharPad
 			for (x=0;x<pbox_YUV_Y.Width;x++)
 			{
 				tempYUV.Y = (Byte)((float)x*step);
-				myPen.Color = Color.FromArgb( (int)((tempYUV.ToColourARGB().GetValue())));
+				myPen.Color = Color.FromArgb( (int)((tempYUV.ToColourARGB().GetCompoundValue())));
 				
 				e.Graphics.DrawLine(myPen,x,0,x,pbox_YUV_Y.Height);
 			}
@@ -1827,7 +1827,7 @@ namespace CharPad
 				// This maps the width onto -128..127 around zero. At x=0 the value is -128; at
 				// mid-width it is about 0.
 				tempYUV.U = (SByte)(((float)x*step) - 128f );
-				myPen.Color = Color.FromArgb( (int)((tempYUV.ToColourARGB().GetValue())));
+				myPen.Color = Color.FromArgb( (int)((tempYUV.ToColourARGB().GetCompoundValue())));
 				
 				e.Graphics.DrawLine(myPen,x,0,x,pbox_YUV_U.Height);
 			}
@@ -1845,7 +1845,7 @@ namespace CharPad
 			for (x=0;x<pbox_YUV_V.Width;x++)
 			{
 				tempYUV.V = (SByte)(((float)x*step) - 128f );
-				myPen.Color = Color.FromArgb( (int)((tempYUV.ToColourARGB().GetValue())));
+				myPen.Color = Color.FromArgb( (int)((tempYUV.ToColourARGB().GetCompoundValue())));
 				
 				e.Graphics.DrawLine(myPen,x,0,x,pbox_YUV_V.Height);
 			}
@@ -1857,7 +1857,7 @@ namespace CharPad
 		{
 			int sel = cbox_Presets.SelectedIndex;
 			
-			Pal_ARGB_Base.FromValues(presets[sel].GetValues());
+			Pal_ARGB_Base.LoadCompoundValues(presets[sel].GetCompoundValues());
 			Pal_HSL_Base = Pal_ARGB_Base.ToColourPaletteHSL();
 			Pal_YUV_Base = Pal_ARGB_Base.ToColourPaletteYUV();
 			
@@ -2023,7 +2023,7 @@ namespace CharPad
 					// The box holds at most 6 hex digits, so the parsed value is at most 0xFFFFFF.
 					// Adding 0xFF000000 makes the colour opaque. For example, "FF8000" becomes
 					// 0xFFFF8000.
-					Pal_ARGB_Base.Items[Cc].FromValue( ((UInt32)0xFF000000)+temp);
+					Pal_ARGB_Base.Items[Cc].LoadCompoundValue( ((UInt32)0xFF000000)+temp);
 					Pal_HSL_Base = Pal_ARGB_Base.ToColourPaletteHSL();
 					Pal_YUV_Base = Pal_ARGB_Base.ToColourPaletteYUV();
 					UpdateForm();
@@ -2031,7 +2031,7 @@ namespace CharPad
 				else
 				{
 					//Revert back to previous value
-					tbox_RGB.Text = (Pal_ARGB_Base.Items[Cc].GetValue() & 0xFFFFFF).ToString("X6");
+					tbox_RGB.Text = (Pal_ARGB_Base.Items[Cc].GetCompoundValue() & 0xFFFFFF).ToString("X6");
 				}
 				
 			}
@@ -2049,7 +2049,7 @@ namespace CharPad
 			// The filtered result becomes the new base, and the filters are zeroed so they are not
 			// applied a second time. When Show Filtered is off, Final equals Base and only the
 			// reset takes effect.
-			Pal_ARGB_Base.FromValues( Pal_ARGB_Final.GetValues() );
+			Pal_ARGB_Base.LoadCompoundValues( Pal_ARGB_Final.GetCompoundValues() );
 			Pal_HSL_Base = Pal_ARGB_Base.ToColourPaletteHSL();
 			Pal_YUV_Base = Pal_ARGB_Base.ToColourPaletteYUV();
 			FilterBrightness=0;
@@ -2124,7 +2124,7 @@ namespace CharPad
 				if (a>=16 || inFile.EndOfStream) break;
 			}
 			
-			Pal_ARGB_Base.FromValues(thevalues);
+			Pal_ARGB_Base.LoadCompoundValues(thevalues);
 			Pal_HSL_Base = Pal_ARGB_Base.ToColourPaletteHSL();
 			Pal_YUV_Base = Pal_ARGB_Base.ToColourPaletteYUV();
 			UpdateForm();
@@ -2146,7 +2146,7 @@ namespace CharPad
 			{
 				// Final is saved, not Base, so the file includes any filters being shown. The
 				// format, "#RRGGBB " repeated 16 times, is the one LoadPalette reads.
-				outFile.Write("#{0} ",(Pal_ARGB_Final.Items[i].GetValue() & 0xFFFFFF).ToString("X6"));
+				outFile.Write("#{0} ",(Pal_ARGB_Final.Items[i].GetCompoundValue() & 0xFFFFFF).ToString("X6"));
 			}
 			
 			outFile.Close();

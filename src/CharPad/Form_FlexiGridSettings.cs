@@ -60,7 +60,7 @@ namespace CharPad {
                 }
                 // Widths of 2 or more show as thick, and OK saves them as exactly 2; 1 or less is
                 // saved as 1.
-                if (grid.LineWidthPx < 2) {
+                if (grid.LineWidth < 2) {
                     this.chk_ThickLine.Checked = false;
                 } else {
                     this.chk_ThickLine.Checked = true;
@@ -90,9 +90,9 @@ namespace CharPad {
                 this.Grid.LineColourARGB = 0xFF000000;
             }
             if (this.chk_ThickLine.Checked) {
-                this.Grid.LineWidthPx = 2;
+                this.Grid.LineWidth = 2;
             } else {
-                this.Grid.LineWidthPx = 1;
+                this.Grid.LineWidth = 1;
             }
         }
 
