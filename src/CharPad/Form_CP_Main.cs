@@ -51,6 +51,7 @@ namespace CharPad
 		private System.ComponentModel.IContainer components;
 
 		private System.Windows.Forms.Timer timer1;
+		private System.Windows.Forms.Timer timer2;
 
 		private System.Windows.Forms.OpenFileDialog dlg_ProjectOpen;
 		private System.Windows.Forms.SaveFileDialog dlg_ProjectSave;
@@ -179,6 +180,7 @@ namespace CharPad
 			this.components = new System.ComponentModel.Container();
 			System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager( typeof( Form_CP_Main ) );
 			this.timer1 = new System.Windows.Forms.Timer( this.components );
+			this.timer2 = new System.Windows.Forms.Timer( this.components );
 			this.dlg_ProjectOpen = new System.Windows.Forms.OpenFileDialog();
 			this.dlg_BinaryImport = new System.Windows.Forms.OpenFileDialog();
 			this.dlg_BinaryExport = new System.Windows.Forms.SaveFileDialog();
@@ -290,6 +292,10 @@ namespace CharPad
 			// timer1
 			// 
 			this.timer1.Tick += new System.EventHandler( this.timer1_Tick );
+			// 
+			// timer2
+			// 
+			this.timer2.Tick += new System.EventHandler( this.timer2_Tick );
 			// 
 			// dlg_ProjectOpen
 			// 
@@ -1261,6 +1267,7 @@ namespace CharPad
 			// The timer starts only after a project is set, so the first tick always finds Proj
 			// populated.
 			this.timer1.Start();
+			this.timer2.Start();
 		}//end function
 		//............................................................
 		private void Form_CP_Main_FormClosing( object sender, FormClosingEventArgs e )
