@@ -1332,7 +1332,9 @@ namespace CharPad
 		{
 			// The previous merge is always undone first. If it were not, items from the last
 			// active child would remain and the new child's items would be appended after them.
-			ToolStripManager.RevertMerge( this.toolStrip1 );
+			// Mono throws ArgumentNullException here while nothing is merged yet, where .NET does
+			// nothing, so that exception is passed over.
+			try { ToolStripManager.RevertMerge( this.toolStrip1 ); } catch( ArgumentNullException ) { }
 
 			// ActiveMdiChild may be a form that is not one of these editors, such as the project
 			// palette, or it may be null. In that case nothing is merged and only the reverted
