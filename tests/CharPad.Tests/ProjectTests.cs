@@ -11,14 +11,14 @@ namespace CharPad.Tests
 		static void SetRow(CP_CharImage c, byte v) { for(int y = 0; y < 8; y++) c.Data[y] = v; }
 
 		// Chars: 0 blank, 1 and 2 the same, 3 another, 4 used by no tile, 5 blank again.
-		// Tiles of 2x1: 0 [0,0], 1 [1,3], 2 [2,3] (same as 1 once chars merge), 3 [4,4] not on the map.
+		// Tiles of 2x1: 0 [0,0], 1 [1,3], 2 [2,3] (same as 1 once chars merge), 3 [1,1] not on the map.
 		static CP_Project MakeProject() {
 			var p = new CP_Project(6, 4, 2, 1, 4, 1);
 			SetRow(p.Chars.Items[1], 0x81);
 			SetRow(p.Chars.Items[2], 0x81);
 			SetRow(p.Chars.Items[3], 0x3C);
 			SetRow(p.Chars.Items[4], 0xFF);
-			uint[,] tiles = { { 0, 0 }, { 1, 3 }, { 2, 3 }, { 4, 4 } };
+			uint[,] tiles = { { 0, 0 }, { 1, 3 }, { 2, 3 }, { 1, 1 } };
 			for(int t = 0; t < 4; t++) { p.Tiles.Items[t].Data[0, 0] = tiles[t, 0]; p.Tiles.Items[t].Data[0, 1] = tiles[t, 1]; }
 			p.Map.Data[0, 0] = 0; p.Map.Data[0, 1] = 1; p.Map.Data[0, 2] = 2; p.Map.Data[0, 3] = 0;
 			return p;
