@@ -47,7 +47,7 @@ namespace CharPad.Tests
 					new Form_CP_TileEdit( null, Form_CP_Main.AppName, proj, copier, rend ),
 					new Form_CP_CompressDialog( main, proj ),
 					new Form_CP_ImageImport( main, rend.ComaARGB.PaletteColour_RegBright ),
-					new Form_SOLDENIA_DirectorySelect( main, "CharPad_FolderHistory.tmp" ),
+					new Form_SOLDENIA_DirectorySelect( main, "FolderHistory.tmp" ),
 					new Form_ColourPaletteSettings( proj, rend.ComaARGB ),
 					new Form_FlexiGridSettings( new CP_FlexiGrid() ),
 				};

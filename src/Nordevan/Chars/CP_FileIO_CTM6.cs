@@ -4,7 +4,7 @@ using System.IO;
 namespace Nordevan.Chars
 {
     /// <summary>
-    /// CharPad Tilemode CTM 6 File I/O logic.
+    /// Tilemode CTM 6 File I/O logic.
     /// </summary>
     /// <remarks>
     /// Version 6 keeps the version 5 layout of a fixed header that holds every count and size,
@@ -32,7 +32,7 @@ namespace Nordevan.Chars
     public static class CP_FileIO_CTM6
     {
         /// <summary>
-        /// Loads a CharPad Tilemode version 6 file into memory, returning a Project structure
+        /// Loads a Tilemode version 6 file into memory, returning a Project structure
         /// containing the contents.
         /// </summary>
         /// <param name="path"></param>
