@@ -1692,11 +1692,12 @@ namespace CharPad
 					
 					if( Proj.Chars != null ) 
 					{
-						// Every file name comes from the project file name. For an untitled
-						// project Path.GetFileNameWithoutExtension returns empty, which gives
-						// names such as " - Chars.bin".
+						// Every file name comes from the project file name. An untitled project's
+						// path is "Untitled", which gives names such as "Untitled - Chars.bin".
+						// Path.Combine joins the folder: under Mono a "\\" join became part of the
+						// file name instead of a separator.
 						suggestedName = Path.GetFileNameWithoutExtension( Proj.FilePath ) + " - Chars.bin";
-						if( Proj.Chars.SaveBinary( path + "\\" + suggestedName ) == false )
+						if( Proj.Chars.SaveBinary( Path.Combine( path, suggestedName ) ) == false )
 						{
 							MessageBox.Show( "There was a problem saving the character set file.", AppName, MessageBoxButtons.OK, MessageBoxIcon.Error );
 						}
@@ -1705,7 +1706,7 @@ namespace CharPad
 					if( Proj.Chars != null ) 
 					{
 						suggestedName = Path.GetFileNameWithoutExtension( Proj.FilePath ) + " - CharAttribs.bin";
-						if( Proj.Chars.SaveBinaryAttribs( path + "\\" + suggestedName ) == false )
+						if( Proj.Chars.SaveBinaryAttribs( Path.Combine( path, suggestedName ) ) == false )
 						{
 							MessageBox.Show( "There was a problem saving the character set attributes file.", AppName, MessageBoxButtons.OK, MessageBoxIcon.Error );
 						}
@@ -1714,7 +1715,7 @@ namespace CharPad
 					if( Proj.Tiles != null ) 
 					{
 						suggestedName = Path.GetFileNameWithoutExtension( Proj.FilePath ) + " - Tiles.bin";
-						if( Proj.Tiles.SaveBinaryData( path + "\\" + suggestedName ) == false )
+						if( Proj.Tiles.SaveBinaryData( Path.Combine( path, suggestedName ) ) == false )
 						{
 							MessageBox.Show( "There was a problem saving the tile set file.", AppName, MessageBoxButtons.OK, MessageBoxIcon.Error );
 						}
@@ -1724,7 +1725,7 @@ namespace CharPad
 						if( Proj.Settings.ColouringMethod == ColouringMethods.PerTile )
 						{
 							suggestedName = Path.GetFileNameWithoutExtension( Proj.FilePath ) + " - TileAttribs.bin";
-							if( Proj.Tiles.SaveBinaryColours( path + "\\" + suggestedName ) == false )
+							if( Proj.Tiles.SaveBinaryColours( Path.Combine( path, suggestedName ) ) == false )
 							{
 								MessageBox.Show( "There was a problem saving the tile set attributes file.", AppName, MessageBoxButtons.OK, MessageBoxIcon.Error );
 							}
@@ -1736,7 +1737,7 @@ namespace CharPad
 						// The map dimensions go into the file name, because a raw binary map
 						// carries no size. A 40x25 map gives " - Map (40x25).bin".
 						suggestedName = Path.GetFileNameWithoutExtension( Proj.FilePath ) + String.Format( " - Map ({0}x{1}).bin", Proj.Map.GetWidth(), Proj.Map.GetHeight() );
-						if( Proj.Map.SaveDataBinary( path + "\\" + suggestedName ) == false )
+						if( Proj.Map.SaveDataBinary( Path.Combine( path, suggestedName ) ) == false )
 						{
 							MessageBox.Show( "There was a problem saving the map file.", AppName, MessageBoxButtons.OK, MessageBoxIcon.Error );
 						}
