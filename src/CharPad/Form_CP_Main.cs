@@ -43,6 +43,7 @@ namespace CharPad
 		// toolstrip merge info..
 		private ToolStrip RevertStrip = null;
 		private int RevertItemCount = 0;
+		private Form MergedMdiChild = null;
 	#endregion
 	#region "Windows Designer Generated Code"
 	//---------------------------------------
@@ -1335,6 +1336,7 @@ namespace CharPad
 			// Mono throws ArgumentNullException here while nothing is merged yet, where .NET does
 			// nothing, so that exception is passed over.
 			try { ToolStripManager.RevertMerge( this.toolStrip1 ); } catch( ArgumentNullException ) { }
+			this.MergedMdiChild = this.ActiveMdiChild;
 
 			// ActiveMdiChild may be a form that is not one of these editors, such as the project
 			// palette, or it may be null. In that case nothing is merged and only the reverted
@@ -1507,6 +1509,10 @@ namespace CharPad
 			// handles them on the UI thread. Each flag is cleared before its work runs, so a
 			// request raised during that work is handled on the next tick and not lost.
 			if( Proj == null ) return;
+
+			// Mono raises MdiChildActivate only when a child is shown, not when the user clicks
+			// into another child, so a change of active child is caught here as well.
+			if( this.ActiveMdiChild != this.MergedMdiChild ) PerformToolstripMerge_v1();
 
 			if( Proj.FormRequests.Rqst_UpdateAllForms == true ) 
 			{

@@ -126,6 +126,8 @@ namespace Nordevan.Chars
             LoadSelectors();
 
             Posi --;
+            // Stepping back changes the project as much as an edit does.
+            ProjectChangedSinceLastSave = true;
             return true;
         }
 
@@ -170,6 +172,7 @@ namespace Nordevan.Chars
             LoadSelectors();
 
             Posi ++;
+            ProjectChangedSinceLastSave = true;
             return true;
         }
 
