@@ -85,12 +85,16 @@ namespace CharPad.Tests
 			p.UndoRecorder.Add();
 			Assert.True(p.UndoRecorder.ProjectChangedSinceLastSave);
 
+			p.UndoRecorder.ProjectChangedSinceLastSave = false;    // as a save leaves it
 			Assert.True(p.UndoRecorder.Undo());
+			Assert.True(p.UndoRecorder.ProjectChangedSinceLastSave);
 			Assert.Equal(0, p.Chars.Items[1].Data[0]);
 			Assert.Equal(0u, p.Map.Data[0, 0]);
 			Assert.False(p.UndoRecorder.Undo());
 
+			p.UndoRecorder.ProjectChangedSinceLastSave = false;
 			Assert.True(p.UndoRecorder.Redo());
+			Assert.True(p.UndoRecorder.ProjectChangedSinceLastSave);
 			Assert.Equal(0x80, p.Chars.Items[1].Data[0]);
 			Assert.Equal(1u, p.Map.Data[0, 0]);
 			Assert.False(p.UndoRecorder.Redo());
