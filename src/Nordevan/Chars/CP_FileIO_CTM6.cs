@@ -186,7 +186,7 @@ namespace Nordevan.Chars
         }
 
         /// <summary>
-        /// Save method for Charpad tilemode version 6. The project's file path is left as it was.
+        /// Save method for tilemode version 6. The project's file path is left as it was.
         /// </summary>
         /// <param name="proj"></param>
         /// <param name="path"></param>
