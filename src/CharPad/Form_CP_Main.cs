@@ -2749,7 +2749,7 @@ namespace CharPad
 		{
 			try
 			{
-				Process.Start( Application.StartupPath + @"\Help\Contents.htm" );
+				Process.Start( Path.Combine( Application.StartupPath, "Help", "Contents.htm" ) );
 			}
 			catch
 			{
