@@ -1858,9 +1858,11 @@ namespace CharPad
 
 			if( Proj.Chars.CycleRangeBackward( Proj.Chars.Ca, Proj.Chars.Cb ) )
 			{
-				// Cycling refreshes the view but records no undo step, unlike the other reorder
-				// operations.
 				UpdateImage();
+				if( Proj.UndoRecorder != null )
+				{
+					Proj.UndoRecorder.Add();
+				}
 				Proj.FormRequests.Rqst_UpdateAllForms = true;
 			}
 		}
@@ -1879,6 +1881,10 @@ namespace CharPad
 			if( Proj.Chars.CycleRangeForward( Proj.Chars.Ca, Proj.Chars.Cb ) )
 			{
 				UpdateImage();
+				if( Proj.UndoRecorder != null )
+				{
+					Proj.UndoRecorder.Add();
+				}
 				Proj.FormRequests.Rqst_UpdateAllForms = true;
 			}
 		}

@@ -719,8 +719,8 @@ namespace CharPad
 			//----
 			if (Proj.Tiles.CycleRangeBackward(Proj.Tiles.Ca, Proj.Tiles.Cb))
 			{
-				// Cycling records no undo step, unlike reverse order.
 				UpdateImage();
+				if (Proj.UndoRecorder != null) Proj.UndoRecorder.Add();
 				Proj.FormRequests.Rqst_UpdateAllForms = true;
 			}
 		}
@@ -732,6 +732,7 @@ namespace CharPad
 			if (Proj.Tiles.CycleRangeForward(Proj.Tiles.Ca, Proj.Tiles.Cb))
 			{
 				UpdateImage();
+				if (Proj.UndoRecorder != null) Proj.UndoRecorder.Add();
 				Proj.FormRequests.Rqst_UpdateAllForms = true;
 			}
 		}
