@@ -1977,10 +1977,10 @@ namespace CharPad
 			int C1 = Proj.Chars.Ca;
 			int C2 = Proj.Chars.Cb;
 
-			// The assignment happens before the null test, so Copier.Chars is replaced by whatever
-			// the cut returns.
-			if( ( Copier.Chars = Proj.Chars.Cut( C1, C2, Proj.Settings.DisplayMode == DisplayModes.ECM ) ) != null )
+			CP_CharImageArray cut = Proj.Chars.Cut( C1, C2, Proj.Settings.DisplayMode == DisplayModes.ECM );
+			if( cut != null )
 			{
+				Copier.Chars = cut;
 				// The copied characters are also written to a temporary file whenever the copy
 				// store is filled.
 				Copier.SaveCharsToTempFile( );
