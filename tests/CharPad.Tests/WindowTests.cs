@@ -95,7 +95,7 @@ namespace CharPad.Tests
 		}
 
 		[Fact]
-		public void AboutShowsTheProgramName()
+		public void AboutShowsTheProgramNameAndTheManualPageIsBesideTheExe()
 		{
 			using (Form_CP_Main main = Open())
 			{
@@ -103,6 +103,8 @@ namespace CharPad.Tests
 				Answer("Ok", () => Click(main, "mnu_About_Click"), f => name = f.Controls["lab_AppName"].Text);
 				Assert.Equal(Form_CP_Main.AppName, name);
 			}
+			// Help > User Manual opens this page beside the exe.
+			Assert.True(System.IO.File.Exists(System.IO.Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Help", "Contents.htm")));
 		}
 
 		[Fact]
