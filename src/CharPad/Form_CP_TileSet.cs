@@ -796,8 +796,10 @@ namespace CharPad
 				if (!Proj.Tiles.AreDecompressed()) OfferDecompression();
 				if (Proj.Tiles.AreDecompressed())
 				{
-					if ((Copier.XTiles = CP_XTileTools.FetchDelete(Proj, Proj.Tiles.Ca, Proj.Tiles.Cb)) != null)
+					CP_XTileArray cut = CP_XTileTools.FetchDelete(Proj, Proj.Tiles.Ca, Proj.Tiles.Cb);
+					if (cut != null)
 					{
+						Copier.XTiles = cut;
 						// The XTiles clipboard is also written to a temp file each time it is
 						// filled.
 						Copier.SaveTilesToTempFile();

@@ -144,7 +144,7 @@ namespace CharPad.Tests
 		}
 
 		[Fact]
-		public void CharSetDeleteMovesMapReferencesAndCyclesAreUndoSteps()
+		public void CharSetDeleteMovesMapReferencesCyclesAreUndoStepsAndARefusedCutKeepsTheClipboard()
 		{
 			using (Form_CP_Main main = Open())
 			{
@@ -163,11 +163,24 @@ namespace CharPad.Tests
 				proj.Chars.Cb = 6;
 				AssertCyclesAreUndoSteps(main, charSet, n => Proj(main).Chars.Items[n].Data[0] == 0x18);
 				Assert.Equal(253, Proj(main).Chars.GetCount());
+				AssertARefusedCutKeepsTheClipboard(main, charSet, p => p.Chars, c => c.Chars);
 			}
 		}
 
+		// Cutting the whole set is refused; what was copied before stays in the clipboard.
+		static void AssertARefusedCutKeepsTheClipboard(Form_CP_Main main, Form set, Func<CP_Project, dynamic> items, Func<CP_CopyStore, object> clip)
+		{
+			Click(set, "mnu_Copy_Click");
+			Assert.NotNull(clip((CP_CopyStore)Get(main, "Copier")));
+			dynamic all = items(Proj(main));
+			all.Ca = 0;
+			all.Cb = all.GetCount() - 1;
+			Answer("Yes", () => Click(set, "mnu_Cut_Click"));
+			Assert.NotNull(clip((CP_CopyStore)Get(main, "Copier")));
+		}
+
 		[Fact]
-		public void TileSetInsertBlankMovesMapReferencesAndCyclesAreUndoSteps()
+		public void TileSetInsertBlankMovesMapReferencesCyclesAreUndoStepsAndARefusedCutKeepsTheClipboard()
 		{
 			using (Form_CP_Main main = Open(new CP_Project(256, 8, 2, 2, 10, 5)))
 			{
@@ -185,6 +198,7 @@ namespace CharPad.Tests
 				proj.Tiles.Cb = 6;
 				AssertCyclesAreUndoSteps(main, tileSet, n => Proj(main).Tiles.Items[n].Data[0, 0] == 7);
 				Assert.Equal(9, Proj(main).Tiles.GetCount());
+				AssertARefusedCutKeepsTheClipboard(main, tileSet, p => p.Tiles, c => c.XTiles);
 			}
 		}
 
