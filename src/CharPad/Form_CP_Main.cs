@@ -1361,6 +1361,26 @@ namespace CharPad
 			{
 				ToolStripManager.Merge( formMapEdit.toolStrip2, this.toolStrip1 );
 			}
+
+			// Mono runs a shortcut on the first enabled item with that key in any menu under this
+			// window, the hidden menus of inactive children included, so only the active child's
+			// menu (merged into this one by then) and this window's own menu are left enabled.
+			foreach( Form child in this.MdiChildren )
+			{
+				if( child.MainMenuStrip != null ) EnableMenus( child.MainMenuStrip.Items, child == this.ActiveMdiChild );
+			}
+			EnableMenus( this.menuStrip1.Items, true );
+		}//end function
+		//............................................................
+		private static void EnableMenus( ToolStripItemCollection items, bool enabled )
+		{
+			foreach( ToolStripItem item in items )
+			{
+				ToolStripMenuItem menu = item as ToolStripMenuItem;
+				if( menu == null || !menu.HasDropDownItems ) continue;
+				menu.DropDown.Enabled = enabled;
+				EnableMenus( menu.DropDownItems, enabled );
+			}
 		}//end function
 		//............................................................
 		private void PerformToolstripMerge_v2()

@@ -1,5 +1,6 @@
 using System;
 using System.Linq;
+using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
 using Nordevan;
@@ -52,6 +53,32 @@ namespace CharPad.Tests
 					new Form_FlexiGridSettings( new CP_FlexiGrid() ),
 				};
 				foreach( Form f in forms ) f.Dispose();
+			}
+		}
+
+		// Delete is a shortcut of the Character Set's hidden menu only. Under Mono it ran that
+		// item whichever child was active; it must act only while the Character Set is active.
+		[Fact]
+		public void ShortcutGoesToTheActiveChildOnly()
+		{
+			System.Windows.Forms.Timer closer = new System.Windows.Forms.Timer { Interval = 100 };
+			closer.Tick += ( s, e ) => Application.OpenForms.Cast<Form>().Where( f => f.Modal ).ToList().ForEach( f => f.Close() );
+			closer.Start();
+			using( Form_CP_Main main = new Form_CP_Main() )
+			{
+				main.Show();
+				closer.Dispose();
+				CP_Project proj = (CP_Project)typeof( Form_CP_Main ).GetField( "Proj", BindingFlags.NonPublic | BindingFlags.Instance ).GetValue( main );
+				foreach( Form child in new Form[] { main.MdiChildren.OfType<Form_CP_CharEdit>().Single(), main.MdiChildren.OfType<Form_CP_CharSet>().Single() } )
+				{
+					child.Activate();
+					// The main form's timer follows the active child under Mono; it is let run.
+					for( int i = 0; i < 30; i ++ ) { Application.DoEvents(); Thread.Sleep( 10 ); }
+					Message key = Message.Create( child.Handle, 0x0100, (IntPtr)Keys.Delete, IntPtr.Zero ); // WM_KEYDOWN
+					child.PreProcessMessage( ref key );
+				}
+				// Only the Delete typed while the Character Set was active removed a char.
+				Assert.Equal( 255, proj.Chars.GetCount() );
 			}
 		}
 	}
