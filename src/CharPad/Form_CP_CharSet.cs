@@ -179,6 +179,17 @@ namespace CharPad
 			base.Dispose( disposing );
 		}
 
+		protected override bool ProcessCmdKey (
+			ref Message msg,
+			Keys keyData )
+		{
+			// Delete typed in the Quantity box edits the box; it is not the Delete menu shortcut.
+			if( tbox_Quantity.Focused && keyData == Keys.Delete )
+				return false;
+
+			return base.ProcessCmdKey( ref msg, keyData );
+		}
+
 		//----------------------------------------
 		// Designer Code
 		//----------------------------------------
@@ -1714,8 +1725,8 @@ namespace CharPad
 				e.SuppressKeyPress = false;
 			}
 
-			// if left/right cursor key
-			if( kv == 0x25 || kv == 0x27 )
+			// if left/right cursor key or delete
+			if( kv == 0x25 || kv == 0x27 || kv == 0x2E )
 			{
 				e.SuppressKeyPress = false;
 			}

@@ -129,6 +129,13 @@ namespace CharPad
 			this.MouseWheel += new MouseEventHandler(Form_CP_TileSet_MouseWheel);
 		}
 		//========================================
+		protected override bool ProcessCmdKey(ref Message msg, Keys keyData)
+		{
+			// Delete typed in the Quantity box edits the box; it is not the Delete menu shortcut.
+			if (tbox_Quantity.Focused && keyData == Keys.Delete) return false;
+			return base.ProcessCmdKey(ref msg, keyData);
+		}
+		//========================================
 		private void Form_CP_TileSet_FormClosing(object sender, FormClosingEventArgs e)
 		{
 			e.Cancel = false;
@@ -585,12 +592,12 @@ namespace CharPad
 				e.SuppressKeyPress = true;
 				return;
 			}
-			// Only digits, Backspace, Left/Right and Enter pass. Any modifier blocks the key,
+			// Only digits, Backspace, Left/Right, Delete and Enter pass. Any modifier blocks the key,
 			// which also blocks pasting with Ctrl+V.
 			e.SuppressKeyPress = true;
 			if (key >= 48 && key <= 57) e.SuppressKeyPress = false;
 			if (key == 8) e.SuppressKeyPress = false;
-			if (key == 37 || key == 39) e.SuppressKeyPress = false;
+			if (key == 37 || key == 39 || key == 46) e.SuppressKeyPress = false;
 			if (key == 13) e.SuppressKeyPress = false;
 		}
 		private void tbox_Quantity_KeyPress(object sender, KeyPressEventArgs e)
