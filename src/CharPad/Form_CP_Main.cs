@@ -2936,37 +2936,38 @@ namespace CharPad
 		{
 			if( formProject != null ) 
 			{
-				// The field is set to null after Close so later null checks, and the merge and
-				// view code, treat the form as gone.
-				formProject.Close();
+				// Dispose, not Close: each child turns a Close into Hide, which would keep the old
+				// project's windows alive. The field is set to null after so later null checks,
+				// and the merge and view code, treat the form as gone.
+				formProject.Dispose();
 				formProject = null;
 			}
 
 			if( formCharEdit != null ) 
 			{
-				formCharEdit.Close();
+				formCharEdit.Dispose();
 				formCharEdit = null;
 			}
 			if( formCharSet != null ) 
 			{
-				formCharSet.Close();
+				formCharSet.Dispose();
 				formCharSet = null;
 			}
 
 			if( formTileEdit != null ) 
 			{
-				formTileEdit.Close();
+				formTileEdit.Dispose();
 				formTileEdit = null;
 			}
 			if( formTileSet != null ) 
 			{
-				formTileSet.Close();
+				formTileSet.Dispose();
 				formTileSet = null;
 			}
 			
 			if( formMapEdit != null ) 
 			{
-				formMapEdit.Close();
+				formMapEdit.Dispose();
 				formMapEdit = null;
 			}
 		}//end function
