@@ -3433,7 +3433,8 @@ namespace CharPad
 			{
 				string message = "The current project contains unsaved data.\r\n\r\nProceed anyway?";
 				DialogResult result = MessageBox.Show( message, AppName, MessageBoxButtons.YesNo, MessageBoxIcon.Warning );
-				if( result == DialogResult.No )
+				// Only Yes proceeds; Escape closes the box with Cancel under Mono.
+				if( result != DialogResult.Yes )
 				{
 					return false;
 				}
