@@ -1361,6 +1361,26 @@ namespace CharPad
 			{
 				ToolStripManager.Merge( formMapEdit.toolStrip2, this.toolStrip1 );
 			}
+
+			// Mono runs a shortcut on the first enabled item with that key in any menu under this
+			// window, the hidden menus of inactive children included, so only the active child's
+			// menu (merged into this one by then) and this window's own menu are left enabled.
+			foreach( Form child in this.MdiChildren )
+			{
+				if( child.MainMenuStrip != null ) EnableMenus( child.MainMenuStrip.Items, child == this.ActiveMdiChild );
+			}
+			EnableMenus( this.menuStrip1.Items, true );
+		}//end function
+		//............................................................
+		private static void EnableMenus( ToolStripItemCollection items, bool enabled )
+		{
+			foreach( ToolStripItem item in items )
+			{
+				ToolStripMenuItem menu = item as ToolStripMenuItem;
+				if( menu == null || !menu.HasDropDownItems ) continue;
+				menu.DropDown.Enabled = enabled;
+				EnableMenus( menu.DropDownItems, enabled );
+			}
 		}//end function
 		//............................................................
 		private void PerformToolstripMerge_v2()
@@ -2916,37 +2936,38 @@ namespace CharPad
 		{
 			if( formProject != null ) 
 			{
-				// The field is set to null after Close so later null checks, and the merge and
-				// view code, treat the form as gone.
-				formProject.Close();
+				// Dispose, not Close: each child turns a Close into Hide, which would keep the old
+				// project's windows alive. The field is set to null after so later null checks,
+				// and the merge and view code, treat the form as gone.
+				formProject.Dispose();
 				formProject = null;
 			}
 
 			if( formCharEdit != null ) 
 			{
-				formCharEdit.Close();
+				formCharEdit.Dispose();
 				formCharEdit = null;
 			}
 			if( formCharSet != null ) 
 			{
-				formCharSet.Close();
+				formCharSet.Dispose();
 				formCharSet = null;
 			}
 
 			if( formTileEdit != null ) 
 			{
-				formTileEdit.Close();
+				formTileEdit.Dispose();
 				formTileEdit = null;
 			}
 			if( formTileSet != null ) 
 			{
-				formTileSet.Close();
+				formTileSet.Dispose();
 				formTileSet = null;
 			}
 			
 			if( formMapEdit != null ) 
 			{
-				formMapEdit.Close();
+				formMapEdit.Dispose();
 				formMapEdit = null;
 			}
 		}//end function
@@ -3412,7 +3433,8 @@ namespace CharPad
 			{
 				string message = "The current project contains unsaved data.\r\n\r\nProceed anyway?";
 				DialogResult result = MessageBox.Show( message, AppName, MessageBoxButtons.YesNo, MessageBoxIcon.Warning );
-				if( result == DialogResult.No )
+				// Only Yes proceeds; Escape closes the box with Cancel under Mono.
+				if( result != DialogResult.Yes )
 				{
 					return false;
 				}
