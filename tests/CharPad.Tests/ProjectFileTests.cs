@@ -95,5 +95,35 @@ namespace CharPad.Tests
 			File.Delete(text);
 			File.Delete(cut);
 		}
+		// Char-mode (1x1 tile) files of versions 2 and 4 with per-tile colouring: 3 chars, tile
+		// colours 5, 6, 7, a 2x1 map [2, 1]; the colours go onto the chars.
+		[Theory]
+		[InlineData(2)]
+		[InlineData(4)]
+		public void CharModeFileWithTileColoursLoadsTheColoursOntoTheChars(int version)
+		{
+			var b = new System.Collections.Generic.List<byte> { (byte)'C', (byte)'T', (byte)'M', (byte)version, 0, 1, 2, 3, 1, 0 };
+			b.AddRange(version == 2 ? new byte[] { 2, 0, 1, 0, 2, 0, 2, 1, 0, 0 } : new byte[] { 2, 0, 2, 1, 1, 2, 0, 1, 0, 0, 0, 0, 0, 0 });
+			for (int c = 0; c < 3; c++)
+			{
+				b.AddRange(new byte[] { (byte)(c + 1), 0, 0, 0, 0, 0, 0, 0 });
+				if (version == 2) b.Add(0);
+			}
+			b.AddRange(version == 2 ? new byte[] { 0, 0, 1, 0, 2, 0 } : new byte[] { 0, 0, 0, 0, 0, 1, 0, 2, 0, 0, 0, 0 });
+			b.AddRange(new byte[] { 5, 6, 7, 2, 1 });
+			string path = Path.GetTempFileName();
+			File.WriteAllBytes(path, b.ToArray());
+			CP_Project q = ProjectLoad(path);
+			File.Delete(path);
+
+			Assert.Null(q.Tiles);
+			Assert.Equal(ColouringMethods.PerChar, q.Settings.ColouringMethod);
+			for (int c = 0; c < 3; c++)
+			{
+				Assert.Equal(c + 1, q.Chars.Items[c].Data[0]);
+				Assert.Equal(c + 5, q.Chars.Items[c].Colour);
+			}
+			Assert.Equal(new uint[,] { { 2, 1 } }, q.Map.Data);
+		}
 	}
 }

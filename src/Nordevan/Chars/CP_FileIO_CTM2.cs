@@ -102,7 +102,11 @@ namespace Nordevan.Chars {
 			{
 				for(x = 0; x < TileCount; x++) // There is always as many tile colours as number of tiles in the file.
 				{
-					workProj.Tiles.Items[x].SetColour((byte)fs.ReadByte());
+					byte colour = (byte)fs.ReadByte();
+					if(workProj.Tiles != null)
+						workProj.Tiles.Items[x].SetColour(colour);
+					else if(x < CharCount) // Character mode: the colours go onto the chars (per-char colouring, see below).
+						workProj.Chars.Items[x].Colour = colour;
 				}
 			}
 

@@ -185,11 +185,20 @@ namespace Nordevan.Chars
             {
                 for (i=0; i<tileCount; i++)
                 {
-                    project.Tiles.Items[i].SetColour((byte)fs.ReadByte()); 
+                    nybbleVal = (byte)fs.ReadByte(); 
+                    if (project.Tiles != null)
+                    {
+                        project.Tiles.Items[i].SetColour(nybbleVal); 
+                    }
+                    else if (i<project.Chars.GetCount())
+                    {
+                        // Char mode (1x1 tiles): the colours go onto the chars.
+                        project.Chars.Items[i].Colour = nybbleVal; 
+                    }
                 }
                 
                 // Single column tiles: copy the tile colours onto the chars.
-                if (charsetCols == 1)
+                if (charsetCols == 1 && project.Tiles != null)
                 {
                     for (i=0; i<tileCount && i<project.Chars.GetCount(); i++)
                     {
