@@ -215,6 +215,7 @@ namespace Nordevan
 					catch
 					{
 						MessageBox.Show("There was a problem creating the directory.", "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
+						DialogResult = DialogResult.None;
 
 						return;
 					}
@@ -225,6 +226,8 @@ namespace Nordevan
 
 				if (success == false)
 				{
+					DialogResult = DialogResult.None;
+
 					return;
 				}
 			}
