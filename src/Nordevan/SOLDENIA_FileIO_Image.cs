@@ -49,7 +49,10 @@ namespace Nordevan
 
 		public static Bitmap LoadImage(string fileName)
 		{
-			Bitmap bmp = new Bitmap(fileName);
+			Bitmap bmp;
+
+			try { bmp = new Bitmap(fileName); }
+			catch { return null; }
 
             if (bmp != null)
             {
