@@ -304,7 +304,7 @@ namespace CharPad
 			FileStream file = null;
 
 			try {
-				file = new FileStream( path, FileMode.Open );
+				file = new FileStream( path, FileMode.Open, FileAccess.Read );
 			
 			}
 			catch {
