@@ -348,6 +348,10 @@ namespace CharPad
 		s = String.Format( "${0:X4} - ${1:X4}", addr, addr+n-1 );
 		lab_MapAddr.Text = String.Copy( s );
 
+		// rip the selected parts
+		if( allowRip )
+			RipAndRefresh( true, true, true );
+
 		// ready
 	}
 
