@@ -57,6 +57,9 @@ namespace CharPad.Tests
 			string dir = TempDir();
 			CP_Project p = MakeProject();
 			p.FilePath = Path.Combine(dir, "level.ctm");
+			// The main form's folder history is kept as it was.
+			string history = Path.Combine(Path.GetTempPath(), (string)typeof(Form_CP_Main).GetField("FolderHistoryFileName", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null));
+			byte[] kept = File.Exists(history) ? File.ReadAllBytes(history) : null;
 			var first = new Form_SOLDENIA_DirectorySelect(null, "FolderHistory.tmp");
 			int state = 0;
 			var driver = new System.Windows.Forms.Timer { Interval = 100 };
@@ -82,6 +85,7 @@ namespace CharPad.Tests
 				Call(main, "mnu_BinaryExportAll_Click", null, EventArgs.Empty);
 			}
 			driver.Dispose();
+			if (kept != null) File.WriteAllBytes(history, kept); else File.Delete(history);
 
 			Assert.False(Directory.Exists(Path.Combine(dir, "missing")));
 			Assert.Equal(new[] { "level - CharAttribs.bin", "level - Chars.bin", "level - Map (5x3).bin", "level - TileAttribs.bin", "level - Tiles.bin" },
@@ -166,7 +170,7 @@ namespace CharPad.Tests
 		public void ImageImportMapTurnsRepeatedBlocksIntoCharsAndMap()
 		{
 			var frm = new Form_CP_ImageImport(null, new SOLDENIA_ColourManagerARGB().PaletteColour_RegBright);
-			string path = Path.GetTempFileName() + ".png";
+			string path = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName() + ".png");
 			File.WriteAllText(path, "This is a text file, not an image.");
 			Assert.Null(SOLDENIA_FileIO_Image.LoadImage(path));
 
