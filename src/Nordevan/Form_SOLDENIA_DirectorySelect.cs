@@ -56,7 +56,7 @@ namespace Nordevan
 			// btn_Ok
 			// 
 			this.btn_Ok.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Right)));
-			this.btn_Ok.DialogResult = System.Windows.Forms.DialogResult.OK;
+			this.btn_Ok.DialogResult = System.Windows.Forms.DialogResult.None;
 			this.btn_Ok.Location = new System.Drawing.Point(325, 45);
 			this.btn_Ok.Name = "btn_Ok";
 			this.btn_Ok.Size = new System.Drawing.Size(80, 23);
@@ -196,7 +196,8 @@ namespace Nordevan
 			if (cbox_FolderPaths.Text == "")
 			{
 				MessageBox.Show("Please select a path.", "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
-				// btn_Ok carries DialogResult.OK. Setting None here keeps the dialog open.
+				// Ok sets DialogResult.OK at the end of this handler, not on btn_Ok: under Mono a
+				// button's DialogResult ends the dialog before Click runs. None keeps the dialog open.
 				DialogResult = DialogResult.None;
 
 				return;
@@ -243,6 +244,8 @@ namespace Nordevan
 			// History is only written on Ok, so Clean and Clear take effect on disk only if Ok
 			// follows.
 			SaveHistoryList();
+
+			DialogResult = DialogResult.OK;
 		}
 
 		// -------------------------------------------------------------------------

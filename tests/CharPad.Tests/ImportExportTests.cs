@@ -49,7 +49,7 @@ namespace CharPad.Tests
 		}
 
 		// Binary > Export All. Its folder dialog, given a missing folder and "No" to creating it,
-		// does not end as Ok (Windows keeps it open, Mono closes it as Cancel). The handler then
+		// stays open (the test then cancels it). The handler then
 		// writes the files into the chosen folder, and the Binary > Import calls read them back.
 		[Fact]
 		public void BinaryExportAllWritesTheChosenFolderAndImportsBack()
