@@ -196,8 +196,9 @@ namespace Nordevan
 			if (cbox_FolderPaths.Text == "")
 			{
 				MessageBox.Show("Please select a path.", "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
-				// Ok sets DialogResult.OK at the end of this handler, not on btn_Ok: under Mono a
-				// button's DialogResult ends the dialog before Click runs. None keeps the dialog open.
+				// Ok sets DialogResult.OK only at the end of this handler, not on btn_Ok (under Mono a
+				// button's DialogResult ends the dialog before Click runs), so each return before it
+				// keeps the dialog open.
 				DialogResult = DialogResult.None;
 
 				return;
@@ -216,7 +217,6 @@ namespace Nordevan
 					catch
 					{
 						MessageBox.Show("There was a problem creating the directory.", "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
-						DialogResult = DialogResult.None;
 
 						return;
 					}
@@ -227,8 +227,6 @@ namespace Nordevan
 
 				if (success == false)
 				{
-					DialogResult = DialogResult.None;
-
 					return;
 				}
 			}

@@ -1,6 +1,5 @@
 using System;
 using System.Linq;
-using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
 using Nordevan;
@@ -61,14 +60,9 @@ namespace CharPad.Tests
 		[Fact]
 		public void ShortcutGoesToTheActiveChildOnly()
 		{
-			System.Windows.Forms.Timer closer = new System.Windows.Forms.Timer { Interval = 100 };
-			closer.Tick += ( s, e ) => Application.OpenForms.Cast<Form>().Where( f => f.Modal ).ToList().ForEach( f => f.Close() );
-			closer.Start();
-			using( Form_CP_Main main = new Form_CP_Main() )
+			using( Form_CP_Main main = WindowTests.Open() )
 			{
-				main.Show();
-				closer.Dispose();
-				CP_Project proj = (CP_Project)typeof( Form_CP_Main ).GetField( "Proj", BindingFlags.NonPublic | BindingFlags.Instance ).GetValue( main );
+				CP_Project proj = WindowTests.Proj( main );
 				foreach( Form child in new Form[] { main.MdiChildren.OfType<Form_CP_CharEdit>().Single(), main.MdiChildren.OfType<Form_CP_CharSet>().Single() } )
 				{
 					child.Activate();

@@ -12,18 +12,6 @@ namespace CharPad.Tests
 {
 	public class ImportExportTests
 	{
-		const BindingFlags Any = BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance;
-
-		static object Call(object o, string method, params object[] args)
-		{
-			return o.GetType().GetMethod(method, Any).Invoke(o, args);
-		}
-
-		static T Field<T>(object o, string name)
-		{
-			return (T)o.GetType().GetField(name, Any).GetValue(o);
-		}
-
 		static string TempDir()
 		{
 			string dir = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
@@ -31,31 +19,14 @@ namespace CharPad.Tests
 			return dir;
 		}
 
-		// 4 chars (1 and 2 drawn, 3 with attributes), 3 tiles of 2x2 with colours and a 5x3 map.
-		static CP_Project MakeProject()
-		{
-			var p = new CP_Project(4, 3, 2, 2, 5, 3);
-			p.Chars.Items[1].SetPixel(2, 3, 3, false);
-			p.Chars.Items[2].Data[7] = 0x81;
-			p.Chars.Items[3].SetAttributeByte(0x5B);
-			for (int n = 0; n < 3; n++)
-				for (int i = 0; i < 4; i++)
-					p.Tiles.Items[n].Data[i / 2, i % 2] = (uint)((n + i) % 4);
-			p.SwitchColouringMethod(ColouringMethods.PerTile, true);
-			p.Tiles.Items[2].SetColour(10);
-			p.Map.Data[0, 1] = 1;
-			p.Map.Data[2, 4] = 2;
-			return p;
-		}
-
 		// Binary > Export All. Its folder dialog, given a missing folder and "No" to creating it,
-		// stays open (the test then cancels it). The handler then
-		// writes the files into the chosen folder, and the Binary > Import calls read them back.
+		// stays open (the test then cancels it). The handler then writes the files into the chosen
+		// folder, and the Binary > Import calls read them back.
 		[Fact]
 		public void BinaryExportAllWritesTheChosenFolderAndImportsBack()
 		{
 			string dir = TempDir();
-			CP_Project p = MakeProject();
+			CP_Project p = ProjectFileTests.MakeProject(DisplayModes.HiRes);
 			p.FilePath = Path.Combine(dir, "level.ctm");
 			// The main form's folder history is kept as it was.
 			string history = Path.Combine(Path.GetTempPath(), (string)typeof(Form_CP_Main).GetField("FolderHistoryFileName", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null));
@@ -81,8 +52,8 @@ namespace CharPad.Tests
 			first.Dispose();
 			using (Form_CP_Main main = new Form_CP_Main())
 			{
-				typeof(Form_CP_Main).GetField("Proj", Any).SetValue(main, p);
-				Call(main, "mnu_BinaryExportAll_Click", null, EventArgs.Empty);
+				typeof(Form_CP_Main).GetField("Proj", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(main, p);
+				WindowTests.Call(main, "mnu_BinaryExportAll_Click", null, EventArgs.Empty);
 			}
 			driver.Dispose();
 			if (kept != null) File.WriteAllBytes(history, kept); else File.Delete(history);
@@ -98,24 +69,14 @@ namespace CharPad.Tests
 			Assert.True(q.Tiles.LoadBinaryColours(Path.Combine(dir, "level - TileAttribs.bin")));
 			Assert.True(q.Map.LoadDataBinary(Path.Combine(dir, "level - Map (5x3).bin")));
 			Directory.Delete(dir, true);
-			for (int c = 0; c < 4; c++)
-			{
-				Assert.Equal(p.Chars.Items[c].Data, q.Chars.Items[c].Data);
-				Assert.Equal(p.Chars.Items[c].GetAttributeByte(), q.Chars.Items[c].GetAttributeByte());
-			}
-			for (int n = 0; n < 3; n++)
-			{
-				Assert.Equal(p.Tiles.Items[n].Data, q.Tiles.Items[n].Data);
-				Assert.Equal(p.Tiles.Items[n].GetColour(), q.Tiles.Items[n].GetColour());
-			}
-			Assert.Equal(p.Map.Data, q.Map.Data);
+			ProjectFileTests.AssertSameData(p, q);
 		}
 
 		// What Text > Export All and the two usage statistics write after their file dialogs.
 		[Fact]
 		public void TextExportWritesCharMapAndUsageCounts()
 		{
-			CP_Project p = MakeProject();
+			CP_Project p = ProjectFileTests.MakeProject(DisplayModes.HiRes);
 			string path = Path.GetTempFileName();
 			var sw = new StreamWriter(new FileStream(path, FileMode.Create));
 			CP_FileIO_Text.WriteProjectHeader(sw, p);
@@ -144,7 +105,7 @@ namespace CharPad.Tests
 		[Fact]
 		public void ImageExportWritesTheCharPixelsInTheirColours()
 		{
-			CP_Project p = MakeProject();
+			CP_Project p = ProjectFileTests.MakeProject(DisplayModes.HiRes);
 			p.Settings.ColouringMethod = ColouringMethods.PerChar;
 			p.Settings.Colr_Bg1 = 6;
 			p.Chars.Items[1].Colour = 7;
@@ -184,7 +145,7 @@ namespace CharPad.Tests
 			}
 			frm.Image = SOLDENIA_FileIO_Image.LoadImage(path);
 			File.Delete(path);
-			Assert.True((bool)Call(frm, "ProcessImage"));
+			Assert.True((bool)WindowTests.Call(frm, "ProcessImage"));
 			frm.Dispose();
 
 			CP_Project q = frm.Project;
@@ -247,7 +208,7 @@ namespace CharPad.Tests
 
 			var proj = new CP_Project(256, 0, 1, 1, 40, 25);
 			var frm = new Form_CP_EmuSnapshotRipper(null, proj);
-			CP_EmuSnapshotRipper ripper = Field<CP_EmuSnapshotRipper>(frm, "Ripper");
+			CP_EmuSnapshotRipper ripper = ((CP_EmuSnapshotRipper)WindowTests.Get(frm, "Ripper"));
 			Assert.False(ripper.LoadSnapshot(text));
 			Assert.True(ripper.LoadSnapshot(path));
 			File.Delete(text);
@@ -258,8 +219,8 @@ namespace CharPad.Tests
 			Assert.Equal(ram.Take(8), proj.Chars.Items[0].Data);
 			Assert.Equal(ram[40], (byte)proj.Map.Data[1, 0]);
 
-			Field<HScrollBar>(frm, "scrb_CharsSlot").Value = 2;
-			Field<HScrollBar>(frm, "scrb_MapPage").Value = 4;
+			((HScrollBar)WindowTests.Get(frm, "scrb_CharsSlot")).Value = 2;
+			((HScrollBar)WindowTests.Get(frm, "scrb_MapPage")).Value = 4;
 			frm.Dispose();
 			for (int c = 0; c < 256; c++)
 				Assert.Equal(ram.Skip(0x1000 + c * 8).Take(8), proj.Chars.Items[c].Data);

@@ -11,11 +11,11 @@ namespace CharPad.Tests
 	{
 		// 4 chars, 3 tiles of 2x2 and a 5x3 map, with chars drawn, tiles filled, the map painted,
 		// per-tile colouring and every colour changed.
-		static CP_Project MakeProject(DisplayModes mode)
+		internal static CP_Project MakeProject(DisplayModes mode)
 		{
 			var p = new CP_Project(4, 3, 2, 2, 5, 3);
 			p.Chars.Items[1].SetPixel(2, 3, 3, false);
-			p.Chars.Items[2].SetPixel(4, 6, 1, true);
+			p.Chars.Items[2].Data[7] = 0x81;
 			p.Chars.Items[3].SetAttributeByte(0x5B);
 			for (int n = 0; n < 3; n++)
 				for (int y = 0; y < 2; y++)
@@ -66,13 +66,19 @@ namespace CharPad.Tests
 			Assert.Equal(ColouringMethods.PerTile, q.Settings.ColouringMethod);
 			Assert.Equal(mode, q.Settings.DisplayMode);
 			Assert.Equal(4, q.Chars.GetCount());
-			for (int c = 0; c < 4; c++)
+			Assert.Equal(new[] { 3, 2, 2 }, new[] { q.Tiles.GetCount(), q.Tiles.GetWidth(), q.Tiles.GetHeight() });
+			AssertSameData(p, q);
+		}
+
+		// The chars with their attributes, the tiles with their colours, and the map.
+		internal static void AssertSameData(CP_Project p, CP_Project q)
+		{
+			for (int c = 0; c < p.Chars.GetCount(); c++)
 			{
 				Assert.Equal(p.Chars.Items[c].Data, q.Chars.Items[c].Data);
 				Assert.Equal(p.Chars.Items[c].GetAttributeByte(), q.Chars.Items[c].GetAttributeByte());
 			}
-			Assert.Equal(new[] { 3, 2, 2 }, new[] { q.Tiles.GetCount(), q.Tiles.GetWidth(), q.Tiles.GetHeight() });
-			for (int n = 0; n < 3; n++)
+			for (int n = 0; n < p.Tiles.GetCount(); n++)
 			{
 				Assert.Equal(p.Tiles.Items[n].Data, q.Tiles.Items[n].Data);
 				Assert.Equal(p.Tiles.Items[n].GetColour(), q.Tiles.Items[n].GetColour());

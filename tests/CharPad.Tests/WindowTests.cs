@@ -12,11 +12,11 @@ namespace CharPad.Tests
 	{
 		const BindingFlags Any = BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance;
 
-		static object Get(object o, string name) { return o.GetType().GetField(name, Any).GetValue(o); }
-		static object Call(object o, string name, params object[] args) { return o.GetType().GetMethod(name, Any).Invoke(o, args); }
+		internal static object Get(object o, string name) { return o.GetType().GetField(name, Any).GetValue(o); }
+		internal static object Call(object o, string name, params object[] args) { return o.GetType().GetMethod(name, Any).Invoke(o, args); }
 		static void Click(object o, string handler) { Call(o, handler, null, EventArgs.Empty); }
 		static void Press(Form f, MouseButtons b, int x, int y) { Call(f, "pbox_Main_MouseDown", null, new MouseEventArgs(b, 1, x, y, 0)); }
-		static CP_Project Proj(Form_CP_Main main) { return (CP_Project)Get(main, "Proj"); }
+		internal static CP_Project Proj(Form_CP_Main main) { return (CP_Project)Get(main, "Proj"); }
 
 		// Runs act while a timer answers each modal box: it shows the box to look, then clicks the
 		// button named answer, or closes the box.
@@ -37,7 +37,7 @@ namespace CharPad.Tests
 
 		// Shown as Program.Main shows it (Load's box about the test host's argument is closed);
 		// a given project is then set as an opened file is.
-		static Form_CP_Main Open(CP_Project project = null)
+		internal static Form_CP_Main Open(CP_Project project = null)
 		{
 			var main = new Form_CP_Main();
 			Answer(null, main.Show);

@@ -140,39 +140,7 @@ namespace Nordevan.Chars
 
             // assemble the project
             CP_Project proj = new CP_Project(1, 1, 2, 2, 1, 1);
-            // assign the settings
-            proj.Settings.Colr_Bg1 = buffer[0x04];
-            proj.Settings.Colr_Bg2Mc1 = buffer[0x05];
-            proj.Settings.Colr_Bg3Mc2 = buffer[0x06];
-            proj.Settings.Colr_Bg4 = buffer[0x07];
-            proj.Settings.Colr_Chr = buffer[0x08];
-            switch (buffer[0x09])
-            {
-                case 0x00:
-                    proj.Settings.ColouringMethod = ColouringMethods.PerMap;
-                    break;
-                case 0x01:
-                    proj.Settings.ColouringMethod = ColouringMethods.PerTile;
-                    break;
-                case 0x02:
-                    proj.Settings.ColouringMethod = ColouringMethods.PerChar;
-                    break;
-                default:
-                    proj.Settings.ColouringMethod = ColouringMethods.PerMap;
-                    break;
-            }
-            switch (buffer[0x0A])
-            {
-                case 0x00:
-                    proj.Settings.DisplayMode = DisplayModes.HiRes;
-                    break;
-                case 0x01:
-                    proj.Settings.DisplayMode = DisplayModes.MCM;
-                    break;
-                case 0x02:
-                    proj.Settings.DisplayMode = DisplayModes.ECM;
-                    break;
-            }
+            CP_FileIO_CTM7.LoadSettings(proj, buffer);
 
             // Assign other properties
             proj.Chars = chars;
@@ -218,21 +186,8 @@ namespace Nordevan.Chars
             fs.WriteByte((byte)'T');
             fs.WriteByte((byte)'M');
             fs.WriteByte((byte)0x06);
-            // write the colour settings
-            fs.WriteByte(proj.Settings.Colr_Bg1);
-            fs.WriteByte(proj.Settings.Colr_Bg2Mc1);
-            fs.WriteByte(proj.Settings.Colr_Bg3Mc2);
-            fs.WriteByte(proj.Settings.Colr_Bg4);
-            fs.WriteByte(proj.Settings.Colr_Chr);
-            fs.WriteByte((byte)proj.Settings.ColouringMethod);
-            fs.WriteByte((byte)proj.Settings.DisplayMode);
-            // Flags
-            byte headerFlags = 0x00;
-            if (proj.Tiles != null)
-            {
-                headerFlags |= 0x01;
-            }
-            fs.WriteByte(headerFlags);
+            // the settings bytes of version 7
+            CP_FileIO_CTM7.SaveSettings(proj, fs);
             // counts and sizes
             fs.WriteByte((byte)((numChars - 1) & 0x00FF));
             fs.WriteByte((byte)(((numChars - 1) & 0xFF00) >> 8));

@@ -225,40 +225,7 @@ namespace Nordevan.Chars
             // assemble the project
             CP_Project proj = new CP_Project(1, 1, 2, 2, 1, 1);
             // assign the settings
-            proj.Settings.Colr_Bg1 = buffer[0x04];
-            proj.Settings.Colr_Bg2Mc1 = buffer[0x05];
-            proj.Settings.Colr_Bg3Mc2 = buffer[0x06];
-            proj.Settings.Colr_Bg4 = buffer[0x07];
-            proj.Settings.Colr_Chr = buffer[0x08];
-            // An unknown colouring byte falls back to PerMap. An unknown display mode leaves the
-            // project's default value in place.
-            switch (buffer[0x09])
-            {
-                case 0x00:
-                    proj.Settings.ColouringMethod = ColouringMethods.PerMap;
-                    break;
-                case 0x01:
-                    proj.Settings.ColouringMethod = ColouringMethods.PerTile;
-                    break;
-                case 0x02:
-                    proj.Settings.ColouringMethod = ColouringMethods.PerChar;
-                    break;
-                default:
-                    proj.Settings.ColouringMethod = ColouringMethods.PerMap;
-                    break;
-            }
-            switch (buffer[0x0A])
-            {
-                case 0x00:
-                    proj.Settings.DisplayMode = DisplayModes.HiRes;
-                    break;
-                case 0x01:
-                    proj.Settings.DisplayMode = DisplayModes.MCM;
-                    break;
-                case 0x02:
-                    proj.Settings.DisplayMode = DisplayModes.ECM;
-                    break;
-            }
+            LoadSettings(proj, buffer);
 
             // Assign other properties
             proj.Chars = chars;
@@ -309,22 +276,7 @@ namespace Nordevan.Chars
             fs.WriteByte((byte)'M');
             fs.WriteByte((byte)0x07);
             // write the colour settings
-            fs.WriteByte(proj.Settings.Colr_Bg1);
-            fs.WriteByte(proj.Settings.Colr_Bg2Mc1);
-            fs.WriteByte(proj.Settings.Colr_Bg3Mc2);
-            fs.WriteByte(proj.Settings.Colr_Bg4);
-            fs.WriteByte(proj.Settings.Colr_Chr);
-            // The enum values are written directly, so they must keep the byte codes that Load
-            // maps them from: PerMap 0, PerTile 1, PerChar 2 and HiRes 0, MCM 1, ECM 2.
-            fs.WriteByte((byte)proj.Settings.ColouringMethod);
-            fs.WriteByte((byte)proj.Settings.DisplayMode);
-            // Flags
-            byte headerFlags = 0x00;
-            if (proj.Tiles != null)
-            {
-                headerFlags |= 0x01;
-            }
-            fs.WriteByte(headerFlags);
+            SaveSettings(proj, fs);
 
             // save the data format
             byte mDataFormat = 0xDA;
@@ -442,6 +394,71 @@ namespace Nordevan.Chars
             proj.FilePath = string.Copy(path);
             fs.Close();
             return true;
+        }
+
+        /// <summary>
+        /// Assigns the settings bytes 4 to 10 of a version 6 or 7 header to the project.
+        /// </summary>
+        internal static void LoadSettings(CP_Project proj, byte[] buffer)
+        {
+            proj.Settings.Colr_Bg1 = buffer[0x04];
+            proj.Settings.Colr_Bg2Mc1 = buffer[0x05];
+            proj.Settings.Colr_Bg3Mc2 = buffer[0x06];
+            proj.Settings.Colr_Bg4 = buffer[0x07];
+            proj.Settings.Colr_Chr = buffer[0x08];
+            // An unknown colouring byte falls back to PerMap. An unknown display mode leaves the
+            // project's default value in place.
+            switch (buffer[0x09])
+            {
+                case 0x00:
+                    proj.Settings.ColouringMethod = ColouringMethods.PerMap;
+                    break;
+                case 0x01:
+                    proj.Settings.ColouringMethod = ColouringMethods.PerTile;
+                    break;
+                case 0x02:
+                    proj.Settings.ColouringMethod = ColouringMethods.PerChar;
+                    break;
+                default:
+                    proj.Settings.ColouringMethod = ColouringMethods.PerMap;
+                    break;
+            }
+            switch (buffer[0x0A])
+            {
+                case 0x00:
+                    proj.Settings.DisplayMode = DisplayModes.HiRes;
+                    break;
+                case 0x01:
+                    proj.Settings.DisplayMode = DisplayModes.MCM;
+                    break;
+                case 0x02:
+                    proj.Settings.DisplayMode = DisplayModes.ECM;
+                    break;
+            }
+        }
+
+        /// <summary>
+        /// Writes the settings bytes 4 to 11 of a version 6 or 7 header: colours, colouring
+        /// method, display mode and flags.
+        /// </summary>
+        internal static void SaveSettings(CP_Project proj, FileStream fs)
+        {
+            fs.WriteByte(proj.Settings.Colr_Bg1);
+            fs.WriteByte(proj.Settings.Colr_Bg2Mc1);
+            fs.WriteByte(proj.Settings.Colr_Bg3Mc2);
+            fs.WriteByte(proj.Settings.Colr_Bg4);
+            fs.WriteByte(proj.Settings.Colr_Chr);
+            // The enum values are written directly, so they must keep the byte codes that Load
+            // maps them from: PerMap 0, PerTile 1, PerChar 2 and HiRes 0, MCM 1, ECM 2.
+            fs.WriteByte((byte)proj.Settings.ColouringMethod);
+            fs.WriteByte((byte)proj.Settings.DisplayMode);
+            // Flags
+            byte headerFlags = 0x00;
+            if (proj.Tiles != null)
+            {
+                headerFlags |= 0x01;
+            }
+            fs.WriteByte(headerFlags);
         }
     }
 }
