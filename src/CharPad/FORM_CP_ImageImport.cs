@@ -91,6 +91,8 @@ namespace CharPad
                     (
                         "\r\nThere was a problem loading the file."
                     );
+                    pbx_Main.Image = null;
+                    btn_Ok.Enabled = false;
                 }
                 else
                 {
