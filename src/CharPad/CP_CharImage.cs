@@ -568,6 +568,8 @@ namespace CharPad
         /// </summary>
         public bool UsingNativeColour(bool mcMode)
         {
+            if (Data == null) return false;
+
             if (mcMode)
             {
                 int x, y;
