@@ -107,16 +107,16 @@ namespace CharPad
                 {
 
                     // Initialize a pattern
-                    Items[p] = new CP_Hybrid(8, 8);
+                    Items[p] = new CP_Hybrid(cellWidth, cellHeight);
 
                     // Fill pattern with data from Image4BPP
-                    for (int y = 0; y < 8; ++y)
+                    for (int y = 0; y < cellHeight; ++y)
                     {
-                        // The pixel offset uses a fixed 8 rather than cellWidth and cellHeight, so
-                        // only 8 x 8 cells map onto the image grid as counted above.
-                        for (int x = 0; x < 8; ++x)
+                        // The pixel offset uses cellWidth and cellHeight, so cells map onto the
+                        // image grid as counted above.
+                        for (int x = 0; x < cellWidth; ++x)
                         {
-                            Items[p].Data[y, x] = img.Data[map_y * 8 + y, map_x * 8 + x];
+                            Items[p].Data[y, x] = img.Data[map_y * cellHeight + y, map_x * cellWidth + x];
                         }
                     }
 
