@@ -1,5 +1,6 @@
 using System; // Int32, UInt32
 using System.IO; // FileStream
+using System.Collections.Generic; // Stack
 
 using Nordevan;
 
@@ -645,14 +646,14 @@ namespace CharPad
 
         // Flood fill
         // Check cell value at given helper coordinate of same array
-        // Do recursion until the CHAINED cells exhausted to fill them
+        // Work through the CHAINED cells until exhausted to fill them
         public bool FloodFill(Int32 x, Int32 y, UInt32 target, UInt32 v)
         {
             Int32 a;
 
             // Validate parameters
             if (Data == null) { return false; }
-            // Filling with the target value would never change a cell and would recurse without
+            // Filling with the target value would never change a cell and would loop without
             // end.
             if (target == v) { return false; }
 
@@ -660,14 +661,19 @@ namespace CharPad
             a = GetCell(x, y);
             if (a != target) { return false; }
 
-            // Fill the cell and perform recursion
+            // Fill the cell and its chained cells using an explicit stack of coordinates
             SetCell(x, y, v);
-            FloodFill(x - 1, y, target, v);
-            FloodFill(x + 1, y, target, v);
-            FloodFill(x, y - 1, target, v);
-            // One call frame per filled cell, so a large connected region can go very deep on the
-            // stack.
-            FloodFill(x, y + 1, target, v);
+            Stack<Int32> s = new Stack<Int32>();
+            s.Push(x); s.Push(y);
+            while (s.Count > 0)
+            {
+                Int32 cy = s.Pop();
+                Int32 cx = s.Pop();
+                if (GetCell(cx - 1, cy) == target) { SetCell(cx - 1, cy, v); s.Push(cx - 1); s.Push(cy); }
+                if (GetCell(cx + 1, cy) == target) { SetCell(cx + 1, cy, v); s.Push(cx + 1); s.Push(cy); }
+                if (GetCell(cx, cy - 1) == target) { SetCell(cx, cy - 1, v); s.Push(cx); s.Push(cy - 1); }
+                if (GetCell(cx, cy + 1) == target) { SetCell(cx, cy + 1, v); s.Push(cx); s.Push(cy + 1); }
+            }
             return true;
         }
 
