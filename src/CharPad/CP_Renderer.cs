@@ -962,7 +962,7 @@ public Bitmap DrawMapRegion(CP_Project proj, int widthCells, int heightCells, in
 
                             cxor = proj.Colours[3];
                         }
-                        else if (proj.ColourMethod == VicColouringMethod.PerTile)
+                        else if (proj.ColourMethod == VicColouringMethod.PerTile && proj.Tiles != null)
                         {
                             // Per-tile colouring reads Tiles here, so it needs a tile set; mapInd
                             // must also be a valid tile index.
