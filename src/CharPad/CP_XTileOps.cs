@@ -60,10 +60,9 @@ namespace CharPad
 			if(b < 0 || b > proj.Tiles.GetCount(  ) - 1) { return null; }
 
 			int c1, c2;
-			// The tile selection Ca..Cb is what gets copied and deleted; a and b are only
-			// range-checked against the tile count.
-			c1 = proj.Tiles.Ca;
-			c2 = proj.Tiles.Cb;
+			// The tile range a..b is what gets copied and deleted.
+			c1 = a;
+			c2 = b;
 
 			CP_XTileArray t;
 			t = CP_XTileOps.Copy(proj, c1, c2);
