@@ -77,6 +77,7 @@ namespace CharPad
                 {
                     // The previous bitmap is released before it is replaced, because each load
                     // allocates a new native GDI+ image.
+                    pbx_Main.Image = null;
                     Image.Dispose();
                 }
                 Image = SOLDENIA_FileIO_Image.LoadImage
@@ -91,7 +92,6 @@ namespace CharPad
                     (
                         "\r\nThere was a problem loading the file."
                     );
-                    pbx_Main.Image = null;
                     btn_Ok.Enabled = false;
                 }
                 else
@@ -186,6 +186,8 @@ namespace CharPad
         // (Support function.)
         private bool ProcessImage()
         {
+            Project = null;
+
             // Quit if image is not loaded.
             if (Image == null)
             {
@@ -247,7 +249,7 @@ namespace CharPad
             // -----------------------------------------------------------
 
             // Finished.
-            return true;
+            return Project != null;
         }
 
         // -------------------------------------------------------------------
