@@ -577,7 +577,7 @@ namespace CharPad
 		if( Ripper.LoadSnapshot(dlg_OpenSnapshot.FileName) == true )
 		{
 			// title on success
-			this.Text = String.Format( FormTitle + " - "+Path.GetFileName(dlg_OpenSnapshot.FileName) );
+			this.Text = String.Format( "{0} - {1}", FormTitle, Path.GetFileName(dlg_OpenSnapshot.FileName) );
 
 			// settings to defaults
 			ResetConfig();
