@@ -249,6 +249,7 @@ namespace CharPad
 			image = new CP_HybridImage(tempBmp,this.Palette);
 			if (image.Data == null) { return false; }
 
+			Project = null;
 			result = image.CollectSubImages(8,8);
 			if (result.Items != null)
 			{
@@ -265,7 +266,7 @@ namespace CharPad
 				tempBmp.Dispose();
 			}
 
-			return true;
+			return Project != null;
 		}
 
 		private void btn_Ok_Click(object sender, EventArgs e)
