@@ -2001,6 +2001,8 @@ namespace CharPad
 				return;
 			}
 
+			if(Proj.Map == null) return;
+
 			if(dlg_TextImport.ShowDialog() == DialogResult.OK)
 			{
 				StreamReader fStream;
