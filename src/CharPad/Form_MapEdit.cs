@@ -1461,6 +1461,8 @@ namespace CharPad
 			int	dy;
 			int	nx;
 			int	ny;
+			int	remX = 0;
+			int	remY = 0;
 			
 			bool bRedraw = false;
 			
@@ -1599,11 +1601,13 @@ namespace CharPad
 			{
 				if(e.Button == MouseButtons.Left)
 				{
-					// The drag delta since the last move event is added to the scroll position.
-					// The result is clamped because assigning a scrollbar Value out of range
-					// throws.
-					dx = Px - e.X;
-					dy = Py - e.Y;
+					// The drag delta, in whole cells, is added to the scroll position; leftover
+					// pixels carry into the next move. The result is clamped because assigning a
+					// scrollbar Value out of range throws.
+					dx = (Px - e.X) / ScaledTileWidthPx;
+					dy = (Py - e.Y) / ScaledTileHeightPx;
+					remX = (Px - e.X) % ScaledTileWidthPx;
+					remY = (Py - e.Y) % ScaledTileHeightPx;
 					
 					nx = scrb_ScrollX.Value + dx;
 					ny = scrb_ScrollY.Value + dy;
@@ -1620,8 +1624,8 @@ namespace CharPad
 			
 			// Updated on every move, not only while panning, so a pan that starts with the next
 			// press does not jump.
-			Px = e.X;
-			Py = e.Y;
+			Px = e.X + remX;
+			Py = e.Y + remY;
 			
 			if( bRedraw == true ) { UpdateImage(); }
 		}
