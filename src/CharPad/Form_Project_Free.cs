@@ -135,6 +135,8 @@ namespace CharPad
 
 		private void pbox_Colours_Paint(object sender, PaintEventArgs e)
 		{			
+			if (Proj == null) return;
+
 			int t, w, h, p, q;
 			
 			w = pbox_Colours.Width;
