@@ -584,7 +584,7 @@ namespace Nordevan.Chars
                 return false;
             }
 
-            // In ECM mode the result is always false, even when the paste happened.
+            // In ECM mode the splitter performs the paste and the set is rebuilt from its result.
             if (charModeECM)
             {
                 if ((ecm = new CP_ECM_Splitter(this)) != null)
@@ -594,6 +594,7 @@ namespace Nordevan.Chars
                     this.Items = newArray.Items;
                     this.Count = newArray.Count;
                     this.ClipSelectors();
+                    return true;
                 }
             }
             else
