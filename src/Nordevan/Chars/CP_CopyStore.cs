@@ -283,7 +283,7 @@ public class CP_CopyStore
                 //add the colour, tag and name to the block set
                 XTiles.Items[i].Colour = (byte)fsout.ReadByte();
                 XTiles.Items[i].Tag = (byte)fsout.ReadByte();
-                // Names are capped at 33 characters; any bytes past that limit are left unread.
+                // Names are capped at 33 characters; any bytes past that limit are skipped.
                 char[] name = new char[33];
                 for (x = 0; x < name.Length; x++)
                     {
@@ -294,11 +294,11 @@ public class CP_CopyStore
                 do
                     {
                     n = (char)fsout.ReadByte();
-                    if(n != (char)0)
+                    if(n != (char)0 && x < 33)
                         {
                         name[x++] = n;
                         }
-                    } while (n != (char)0 && x < 33);
+                    } while (n != (char)0 && n != (char)0xFFFF);
                 XTiles.Items[i].Name = new String(name).Trim();
                 }
             }
