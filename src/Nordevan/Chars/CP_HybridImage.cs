@@ -299,9 +299,9 @@ namespace Nordevan.Chars
 			double ofsY = 10.0;
 			
 			// angles is the number of steps in a full turn, so angle / aspect turns angle steps
-			// into radians, e.g. angles 16, angle 4 gives pi/2. The integer division angles / 2
-			// drops the remainder of an odd angles.
-			double aspect = angles / 2 / Math.PI;
+			// into radians, e.g. angles 16, angle 4 gives pi/2. Dividing by 2.0 keeps the
+			// fraction of an odd angles.
+			double aspect = angles / 2.0 / Math.PI;
 
 			double angleRad;
 
