@@ -209,9 +209,9 @@ public void ToFourColour(bool mcMode, byte ci_bgr, byte ci_mc1, byte ci_mc2, SOL
                                 ipen = 1;
 
                                 Items[i].MulticolourMode = false;
-                                // Only the low three bits are kept, so for example index 13 gives
-                                // colour 5; the last foreground pixel scanned sets the colour.
-                                Items[i].Colour = (byte)((int)Items[i].Data[y, x] & 0x07);
+                                // Indices 0 to 7 are used directly, higher indices are matched in the
+                                // first 8 palette entries; the last foreground pixel scanned sets the colour.
+                                Items[i].Colour = ((int)Items[i].Data[y, x] < 8) ? Items[i].Data[y, x] : (byte)palette.Copy(0x08).FindClosestColour(palette.Items[Items[i].Data[y, x]].GetCompoundValue());
                                 }
 
 
