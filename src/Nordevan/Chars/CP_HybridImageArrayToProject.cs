@@ -81,7 +81,7 @@ namespace Nordevan.Chars {
 						// count pushes it out of the top three when the list is sorted again.
 						for (f=0; f<4 && !d; f++) { //ignore second most used colour if it's black or in the greyscale range
 							if (ColourStatsMC4.Data[f,0]<8 && ColourStatsMC4.Data[f,0]!=0 && 
-								ColourStatsMC4.Data[f,0]!=1) {
+								ColourStatsMC4.Data[f,0]!=1 && !(istv && ColourStatsMC4.Data[f,0]==bg1)) {
 								ColourStatsMC4.Data[f,1]=0;
 								d=true;
 								//in case the result is the global bg, get a new result
@@ -95,7 +95,7 @@ namespace Nordevan.Chars {
 							ColourStatsMC4.Create_MC4(hybrids);
 							ColourStatsMC4.SortByCountHighToLow();
 							for (f=0; f<4 && !d; f++) {
-								if (ColourStatsMC4.Data[f,0]<8) {
+								if (ColourStatsMC4.Data[f,0]<8 && !(istv && ColourStatsMC4.Data[f,0]==bg1)) {
 									ColourStatsMC4.Data[f,1]=0;
 									d=true;
 									//in case the result is the global bg, get a new result
