@@ -355,6 +355,7 @@ namespace Nordevan.Chars {
 							}
 						}
 						int ch=(int)proj.Tiles.Items[n].Data[y,x];
+						if (ch>=proj.Chars.GetCount()) ch=0; //safety
 						//render tile to char cache
 						cch=DrawChar(proj,ch,b,matVision);
 						//draw the tile in-place on the tile spritesheet
@@ -640,7 +641,7 @@ namespace Nordevan.Chars {
 										colourValue=proj.Settings.Colr_Chr;
 									}
 									//fcc
-									else if (proj.Settings.ColouringMethod==ColouringMethods.PerTile) {
+									else if (proj.Settings.ColouringMethod==ColouringMethods.PerTile && proj.Tiles!=null) {
 										// PerTile colouring reads proj.Tiles directly, so it needs
 										// a tile set to be present.
 										colourValue=proj.Tiles.Items[tp].GetColour();
