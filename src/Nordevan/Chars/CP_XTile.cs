@@ -26,10 +26,9 @@ namespace Nordevan.Chars
 			if(tile_a > tile_b) {
 				return null;
 			}
-			// The range deleted is the tile selection Ca..Cb, not tile_a..tile_b; the arguments
-			// are only range-checked.
-			int first = proj.Tiles.Ca;
-			int last = proj.Tiles.Cb;
+			// The range deleted is tile_a..tile_b.
+			int first = tile_a;
+			int last = tile_b;
 			// The tiles are captured before Delete, because afterwards their chars are gone.
 			CP_XTileArray fetched = new CP_XTileArray(proj, first, last, false);
 			if(proj.Tiles.Delete(first, last)) {
@@ -70,13 +69,11 @@ namespace Nordevan.Chars
 			if(! proj.Tiles.AreDecompressed()) {
 				return false;
 			}
-			// Blanks are inserted at the cursor Cs rather than at tile_n; tile_n is only
-			// range-checked.
-			if(proj.Tiles.InsertBlanks(proj.Tiles.Cs, xtiles.GetCount())) {
+			// Blanks are inserted at tile_n.
+			if(proj.Tiles.InsertBlanks(tile_n, xtiles.GetCount())) {
 				proj.Decompress();
-				// Cs is read after Decompress, and that position is used both for the map shift
-				// and for the install.
-				int insertAt = proj.Tiles.Cs;
+				// tile_n is used both for the map shift and for the install.
+				int insertAt = tile_n;
 				if(proj.Map != null) {
 					proj.Map.CorrectDataInsertion(insertAt, xtiles.GetCount(), false);
 				}
