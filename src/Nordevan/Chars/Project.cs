@@ -1139,7 +1139,8 @@ namespace Nordevan.Chars {
 				// merged again afterwards.
 				if(Settings.ColouringMethod == ColouringMethods.PerTile && 
 				newMethod == ColouringMethods.PerChar && Tiles != null && Settings.DisplayMode != DisplayModes.ECM) {
-					Decompress();
+					if(!Decompress())
+						return false;
 
 					for(var n = 0; n < TilesCount; n++)
 						for(var k = 0; k < TilesArea; k++)
@@ -1183,8 +1184,8 @@ namespace Nordevan.Chars {
 				return false;
 
 
-			if(Settings.ColouringMethod == ColouringMethods.PerTile)
-				SwitchColouringMethod(ColouringMethods.PerChar, true);
+			if(Settings.ColouringMethod == ColouringMethods.PerTile && !SwitchColouringMethod(ColouringMethods.PerChar, true))
+				return false;
 
 			int w = Tiles.GetWidth(), h = Tiles.GetHeight();
 			int mw = Map.GetWidth(), mh = Map.GetHeight();
