@@ -59,6 +59,7 @@ namespace Nordevan
                 // Every loaded image is handed back as 32bpp ARGB, whatever pixel format the file
                 // held.
                 var clone1 = bmp.Clone(new Rectangle(0, 0, bmp.Width, bmp.Height), PixelFormat.Format32bppArgb);
+                bmp.Dispose();
 
                 if (clone1 != null) { return clone1; }
 			}
