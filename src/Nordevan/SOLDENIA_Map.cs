@@ -360,16 +360,25 @@ namespace Nordevan
 			// Out-of-range coordinates give -1 and stop this branch.
 			if(c != target) {return false;}
 			
-			// Set current point.
-			SetCell(x, y, v);
+			System.Collections.Generic.Stack<SOLDENIA_Point> pending = new System.Collections.Generic.Stack<SOLDENIA_Point>();
+			pending.Push(new SOLDENIA_Point(x, y));
 			
-			// Follow on recursively from 4 directions. Only if target matches in the functions.
-			FloodFill(x-1, y, target, v);
-			// Recursion depth grows with the size of the filled region, one frame per cell on the
-			// current path.
-			FloodFill(x+1, y, target, v);
-			FloodFill(x, y-1, target, v);
-			FloodFill(x, y+1, target, v);
+			while(pending.Count > 0)
+			{
+				SOLDENIA_Point pt = pending.Pop();
+				if(GetCell(pt.X, pt.Y) != target) {continue;}
+				
+				// Set current point.
+				SetCell(pt.X, pt.Y, v);
+				
+				// Follow on from 4 directions. Only if target matches when popped.
+				pending.Push(new SOLDENIA_Point(pt.X-1, pt.Y));
+				// Pending cells are kept on a heap stack, so the filled region's size does not
+				// limit the call depth.
+				pending.Push(new SOLDENIA_Point(pt.X+1, pt.Y));
+				pending.Push(new SOLDENIA_Point(pt.X, pt.Y-1));
+				pending.Push(new SOLDENIA_Point(pt.X, pt.Y+1));
+			}
 			
 			return true;
 		}
@@ -1333,7 +1342,7 @@ namespace Nordevan
 						
 						// A value pushed past 63 would spill into the upper bits, so it becomes 0
 						// instead.
-						if(v+q > 0x3f)
+						if(v >= p && v+q > 0x3f)
 						{
 							Data[ny, nx] = 0;
 						}

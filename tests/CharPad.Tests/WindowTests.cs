@@ -264,6 +264,17 @@ namespace CharPad.Tests
 				}
 				Assert.Equal(50, proj.Map.GetWidth());
 				Assert.Equal("50", width.Text);
+
+				// A flood fill over a large open map fills every cell without running out of stack.
+				ToolStripTextBox height = (ToolStripTextBox)Get(map, "tbox_Height");
+				foreach (ToolStripTextBox box in new[] { width, height })
+				{
+					box.Text = "1000";
+					Call(map, box.Name + "_KeyPress", box, new KeyPressEventArgs('\r'));
+				}
+				Click(map, "btn_Flood_Click");
+				Press(map, MouseButtons.Left, 3 + 1, 3 + 1);
+				Assert.Equal(1000 * 1000, proj.Map.Data.Cast<uint>().Count(v => v == 5));
 			}
 		}
 	}
