@@ -534,6 +534,8 @@ namespace CharPad
       if (Proj.Map == null) { return; }
 
       bool UpdateNeeded = false;
+      int remX = 0;
+      int remY = 0;
 
       // Cursor
 
@@ -663,10 +665,13 @@ namespace CharPad
 
         if (e.Button == MouseButtons.Left)
           {
-          // Pan the map underneath the button:
+          // Pan the map underneath the button, in whole cells; leftover pixels carry into the
+          // next move:
 
-          int chgX = PanClick_X - e.X;
-          int chgY = PanClick_Y - e.Y;
+          int chgX = (PanClick_X - e.X) / ScaledTileWidth;
+          int chgY = (PanClick_Y - e.Y) / ScaledTileHeight;
+          remX = (PanClick_X - e.X) % ScaledTileWidth;
+          remY = (PanClick_Y - e.Y) % ScaledTileHeight;
 
           int newScrbXVal = scrb_X.Value + chgX;
           int newScrbYVal = scrb_Y.Value + chgY;
@@ -686,8 +691,8 @@ namespace CharPad
 
       // Later times:
 
-      PanClick_X = e.X;
-      PanClick_Y = e.Y;
+      PanClick_X = e.X + remX;
+      PanClick_Y = e.Y + remY;
       if (UpdateNeeded) { UpdateImage(); }
       }
 
