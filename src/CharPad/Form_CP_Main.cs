@@ -3527,6 +3527,8 @@ namespace CharPad
 				return;
 			}
 			
+			if( Proj.Map == null ) return;
+			
 			if( dlg_TextImport.ShowDialog() == DialogResult.OK ) 
 			{
 				if( (sr = new StreamReader( dlg_TextImport.FileName )) != null ) 
