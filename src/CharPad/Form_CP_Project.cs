@@ -230,6 +230,8 @@ namespace CharPad
 
 		void pbox_Colours_Paint(object sender, PaintEventArgs e)
 		{
+			if (Proj == null) return;
+
 			int xOffset, yOffset, clrIndx;
 			int w = pbox_Colours.Width;
 			int h = pbox_Colours.Height;
