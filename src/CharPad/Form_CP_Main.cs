@@ -3504,9 +3504,9 @@ namespace CharPad
 			}
 		}//end function		
 	#endregion
-	#region "Juck"
+	#region "Text Import"
 	//---------------------------------------
-	//  Juck
+	//  Text Import
 	//---------------------------------------
 		private void mnu_TextImportMap_Click( object sender, System.EventArgs e )
 		{

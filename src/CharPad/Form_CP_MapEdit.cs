@@ -425,11 +425,11 @@ namespace CharPad
       {
       if (Proj == null || Rend == null) { return false; }
 
-      bool useSelecor = btn_Selector.Checked;
+      bool useSelector = btn_Selector.Checked;
       // The bitmap is rendered at 1x for every usable cell, including a partial edge cell. Paint
       // scales it by ScaleSz, so it must be rebuilt whenever the scroll offset, tool or shade
       // option changes.
-      Bmp_x1 = Rend.DrawMapRegion(Proj, ColumnCount_Useable, RowCount_Useable, scrb_X.Value, scrb_Y.Value, useSelecor, btn_Shades.Checked);
+      Bmp_x1 = Rend.DrawMapRegion(Proj, ColumnCount_Useable, RowCount_Useable, scrb_X.Value, scrb_Y.Value, useSelector, btn_Shades.Checked);
 
       if (Bmp_x1 == null) { return false; }
 

@@ -129,7 +129,7 @@ namespace CharPad.Tests
 		}
 
 		// A cycle over two items swaps them, marks the project unsaved and is one undo step of its
-		// own (issue 15): one undo brings back the order the edit before it left.
+		// own: one undo brings back the order the edit before it left.
 		static void AssertCyclesAreUndoSteps(Form_CP_Main main, Form set, Func<int, bool> markedAt)
 		{
 			foreach (string cycle in new[] { "mnu_CycleForward_Click", "mnu_CycleBackward_Click" })

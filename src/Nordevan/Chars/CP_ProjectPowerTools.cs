@@ -172,7 +172,7 @@ namespace Nordevan.Chars
 			if (proj.Tiles != null)
 			{
 				// used holds the char indices found in the tile data.
-				if ((used = proj.Tiles.GetContentstHashSet()) != null)
+				if ((used = proj.Tiles.GetContentsHashSet()) != null)
 				{
 					if ((moves = proj.Chars.RemoveUnusedItems(used)) != null)
 					{

@@ -825,7 +825,7 @@ namespace Nordevan.Chars {
 		}
 
 
-		public HashSet<uint> GetContentstHashSet() {
+		public HashSet<uint> GetContentsHashSet() {
 			if(Items == null)
 				return null;
 
