@@ -1287,7 +1287,7 @@ namespace CharPad
 			mnu_SelectAll.Enabled = ( A > 1 );
 			mnu_Crop.Enabled      = ( A > 1 );
 			// Inserting is offered only while the set has fewer than 500000 characters.
-			mnu_InsertBlank.Enabled = ( A < 500000 );
+			mnu_InsertBlank.Enabled = ( A < CP_Project.CharImageMaxCount );
 			mnu_Delete.Enabled      = ( A > 1 );
 
 			mnu_Cut.Enabled          = ( Copier == null ? false : true );

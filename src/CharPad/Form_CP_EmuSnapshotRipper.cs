@@ -99,9 +99,9 @@ namespace CharPad
 		updn_MapCipherRor.Maximum = (Decimal)7;
 
 		updn_MapWidth.Minimum = (Decimal)1;
-		updn_MapWidth.Maximum = (Decimal)8192;
+		updn_MapWidth.Maximum = (Decimal)CP_Project.MapMaxWidth;
 		updn_MapHeight.Minimum = (Decimal)1;
-		updn_MapHeight.Maximum = (Decimal)8192;
+		updn_MapHeight.Maximum = (Decimal)CP_Project.MapMaxHeight;
 
 		// strings for cboxes
 		String[] eightFormats = new String[] {

@@ -1572,7 +1572,7 @@ namespace CharPad
           {
           // Sizes are limited to 1 to 8192; a five-character box can still hold 99999, so the
           // range check is needed.
-          if (newWidth >= 1 && newWidth <= 8192)
+          if (newWidth >= 1 && newWidth <= CHARS.CP_Project.MapMaxWidth)
             {
             if (Proj.Map.Resize(newWidth, Proj.Map.GetHeight()))
               {
@@ -1603,7 +1603,7 @@ namespace CharPad
 
         if (int.TryParse(tbox_Height.Text, out newHeight))
           {
-          if (newHeight >= 1 && newHeight <= 8192)
+          if (newHeight >= 1 && newHeight <= CHARS.CP_Project.MapMaxHeight)
             {
             if (Proj.Map.Resize(Proj.Map.GetWidth(), newHeight))
               {
