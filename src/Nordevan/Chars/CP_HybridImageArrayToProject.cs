@@ -84,10 +84,6 @@ namespace Nordevan.Chars {
 								ColourStatsMC4.Data[f,0]!=1 && !(istv && ColourStatsMC4.Data[f,0]==bg1)) {
 								ColourStatsMC4.Data[f,1]=0;
 								d=true;
-								//in case the result is the global bg, get a new result
-								if (istv && ColourStatsMC4.Data[f,0]==bg1) {
-									d=false;
-								}
 							}
 						}
 						//if out of choices, this creates a new MC4 colour List and eliminate any colour that is either in the greyscale range or is black
@@ -98,10 +94,6 @@ namespace Nordevan.Chars {
 								if (ColourStatsMC4.Data[f,0]<8 && !(istv && ColourStatsMC4.Data[f,0]==bg1)) {
 									ColourStatsMC4.Data[f,1]=0;
 									d=true;
-									//in case the result is the global bg, get a new result
-									if (istv && ColourStatsMC4.Data[f,0]==bg1) {
-										d=false;
-									}
 								}
 							}
 						}
