@@ -69,7 +69,7 @@ namespace CharPad
 		/// </summary>
 		/// <param name="img"></param>
 		/// <returns></returns>
-		public static bool CropWholeCells(System.Drawing.Bitmap img, int cellWidth, int cellHeight)
+		public static bool CropWholeCells(ref System.Drawing.Bitmap img, int cellWidth, int cellHeight)
 		{
 			if(img == null) { return false; }
 

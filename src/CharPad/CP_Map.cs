@@ -723,9 +723,9 @@ namespace CharPad
                 {
                     Data[y, x] = v;
                     v++;
-                    // Values run from start to end and then restart at 0, not at start. For
-                    // start=5, end=6 the sequence is 5,6,0,1,...
-                    if (v > end) { v = 0; }
+                    // Values run from start to end and then restart at start. For start=5,
+                    // end=6 the sequence is 5,6,5,6,...
+                    if (v > end) { v = start; }
                 }
             }
             return true;

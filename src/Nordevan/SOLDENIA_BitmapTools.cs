@@ -73,7 +73,7 @@ namespace Nordevan
 
         // Crop bitmap at right and bottom to whole number of character cells to fit
 
-        public static bool BitmapCropWholeCells(Bitmap bmp, int cellWidth, int cellHeight)
+        public static bool BitmapCropWholeCells(ref Bitmap bmp, int cellWidth, int cellHeight)
 		{
             if (bmp == null)
             {
@@ -85,8 +85,7 @@ namespace Nordevan
 
             int W = (bmp.Width / cellWidth) * cellWidth;
             int H = (bmp.Height / cellHeight) * cellHeight;
-            // The cropped clone is assigned only to the parameter; the caller's bitmap is
-            // unchanged.
+            // The cropped clone takes the place of the caller's bitmap.
             bmp = bmp.Clone(new Rectangle(0, 0, W, H), PixelFormat.Format32bppArgb);
 
             return true;

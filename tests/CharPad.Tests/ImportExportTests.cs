@@ -125,6 +125,18 @@ namespace CharPad.Tests
 			File.Delete(path);
 		}
 
+		// Both crops hand the caller a bitmap cut down to whole cells.
+		[Fact]
+		public void CropsReplaceTheCallersBitmapWithWholeCells()
+		{
+			var bmp = new Bitmap(37, 20);
+			Assert.True(CP_ImageImportTools.CropWholeCells(ref bmp, 8, 8));
+			Assert.Equal(new Size(32, 16), bmp.Size);
+			bmp = new Bitmap(37, 20);
+			Assert.True(SOLDENIA_BitmapTools.BitmapCropWholeCells(ref bmp, 8, 8));
+			Assert.Equal(new Size(32, 16), bmp.Size);
+		}
+
 		// What the Image > Import Map dialog runs after its file dialog: a file that is not an image
 		// loads as nothing; an image of blocks A B A gives chars A and B and the map 0 1 0.
 		[Fact]

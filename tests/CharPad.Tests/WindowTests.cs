@@ -233,6 +233,17 @@ namespace CharPad.Tests
 				proj.Chars.Cs = 7;
 				Press(edit, MouseButtons.Left, 8 * s + 1, 8 * s + 1);
 				Assert.Equal(7u, proj.Tiles.Items[proj.Tiles.Cs].Data[1, 1]);
+
+				// With per-tile colouring a tile other than the current one is drawn in its own colour.
+				proj.Chars.Items[7].Data[0] = 0xFF;
+				proj.Settings.ColouringMethod = ColouringMethods.PerTile;
+				proj.Tiles.Items[1].Data[0, 0] = 7;
+				proj.Tiles.Items[1].SetColour(5);
+				proj.Tiles.Cs = 0;
+				proj.Tiles.Items[0].SetColour(2);
+				var rend = (CP_Renderer)Get(main, "Rend");
+				using (var bmp = rend.DrawTile(proj, 1, false, false, false))
+					Assert.Equal(rend.ComaARGB.PaletteColour_RegBright.GetCompoundValues()[5], (uint)bmp.GetPixel(0, 0).ToArgb());
 			}
 		}
 

@@ -34,7 +34,7 @@ namespace Nordevan.Chars {
             return HS.Count;
         }
 
-        public static bool CropWholeCells(Bitmap bmp, int cellWidth, int cellHeight) {
+        public static bool CropWholeCells(ref Bitmap bmp, int cellWidth, int cellHeight) {
             if (bmp == null) { return false; }
             // Sizes below 1 are raised to 1, which keeps the divisions below off zero.
             cellWidth = (cellWidth < 1) ? 1 : cellWidth;

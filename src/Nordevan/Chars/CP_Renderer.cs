@@ -39,7 +39,7 @@ namespace Nordevan.Chars {
 			this.ComaARGB=colourManager;
 		}
 
-		public Bitmap DrawChar(CP_Project proj, int n, bool drawBright, bool matVision) {
+		public Bitmap DrawChar(CP_Project proj, int n, bool drawBright, bool matVision, int tile=-1) {
 			if (proj==null) return null;
 			if (proj.Chars==null) return null;
 			if (n<0 || n>=proj.Chars.GetCount()) return null;
@@ -73,9 +73,9 @@ namespace Nordevan.Chars {
 			}
 			//fcc
 			if (proj.Settings.ColouringMethod==ColouringMethods.PerTile && proj.Tiles!=null) {
-				// The per-tile colour comes from the current tile Cs, not from any tile that
-				// contains char n.
-				colrs[3]=proj.Tiles.Items[proj.Tiles.Cs].GetColour();
+				// The per-tile colour comes from the given tile, or from the current tile Cs when
+				// none is given.
+				colrs[3]=proj.Tiles.Items[tile<0 ? proj.Tiles.Cs : tile].GetColour();
 			}
 			//ccm
 			if (proj.Settings.ColouringMethod==ColouringMethods.PerChar) {
@@ -357,7 +357,7 @@ namespace Nordevan.Chars {
 						int ch=(int)proj.Tiles.Items[n].Data[y,x];
 						if (ch>=proj.Chars.GetCount()) ch=0; //safety
 						//render tile to char cache
-						cch=DrawChar(proj,ch,b,matVision);
+						cch=DrawChar(proj,ch,b,matVision,n);
 						//draw the tile in-place on the tile spritesheet
 						g.DrawImageUnscaled(cch,cc,r);
 					}
